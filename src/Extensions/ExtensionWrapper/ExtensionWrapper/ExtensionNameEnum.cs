@@ -1,0 +1,11 @@
+namespace ExtensionWrapper
+{
+    public enum ExtensionNameEnum
+    {
+        None,
+        Axis,
+        Bosch,
+        GenericPlus,
+        LantedorProtocol
+    }
+}

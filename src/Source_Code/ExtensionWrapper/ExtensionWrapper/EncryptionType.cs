@@ -1,0 +1,8 @@
+namespace ExtensionWrapper
+{
+    public enum EncryptionType : byte
+    {
+        Type_None = 0,
+        Type_SRTP,
+    }
+}

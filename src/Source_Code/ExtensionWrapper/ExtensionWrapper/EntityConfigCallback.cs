@@ -1,0 +1,7 @@
+using System.Runtime.InteropServices;
+
+namespace ExtensionWrapper
+{
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    public unsafe delegate void EntityConfigCallback(void* A_0);
+}

@@ -1,0 +1,9 @@
+using Lantedor.DeviceIntegration.UnitDrivers.Interfaces.XmlInterface;
+
+namespace ExtensionWrapper
+{
+    public interface ICapsConverter
+    {
+        unsafe EntityCaps ConvertCaps(TEntityConfig* entityConfig);
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace CrtSupport {
+
+    [Serializable]
+    internal class OpenMPWithMultipleAppdomainsException : Exception {
+        protected OpenMPWithMultipleAppdomainsException(SerializationInfo info, StreamingContext context): base(info, context) {
+        }
+
+        public OpenMPWithMultipleAppdomainsException() {
+        }
+    }
+}

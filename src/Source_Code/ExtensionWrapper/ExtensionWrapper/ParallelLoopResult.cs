@@ -1,0 +1,3 @@
+namespace Lantedor.DeviceIntegration.UnitDrivers.Interfaces.UnitDriver
+{
+}
