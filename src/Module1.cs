@@ -10,6 +10,7 @@ using System.Net.NetworkInformation;
 using System.Runtime.Versioning;
 using System.Security;
 using System.Security.Authentication.ExtendedProtection;
+using ExtensionWrapper;
 
 internal partial class Module1
 {

@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using ExtensionWrapper;
 
 internal partial class Module1 {
     internal static unsafe void dsg(std.ok** _Obj, std.ok** h) {

@@ -4,6 +4,7 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using ATL;
+using ExtensionWrapper;
 using Lantedor.DeviceIntegration.UnitDrivers.Interfaces;
 using Lantedor.UnitCertificationTool.Utils;
 using Lantedor.VideoSurveillance.Archiver.Common;

@@ -36,6 +36,20 @@ namespace ExtensionWrapper
         }
 
         /// <summary>
+        /// Converts an event of the unit driver to a managed event
+        /// </summary>
+        /// <param name="nativeEvent"></param>
+        /// <returns>The managed event carrying the entity and the type of the native event</returns>
+        public static unsafe ExtensionEvent ConvertNativeOmniEventToManaged(COmniEvent* nativeEvent)
+        {
+            ExtensionEvent @event = new ExtensionEvent();
+            @event.EntityGuid = nativeEvent->entityGuid;
+            @event.EventType = nativeEvent->eventType;
+
+            return @event;
+        }
+
+        /// <summary>
         /// Converts an unsigned int from Most Significant Byte first to Less Sgnificant Byte first ordering
         /// </summary>
         /// <param name="address">IP address being converted</param>

@@ -1,7 +1,6 @@
 using Lantedor.UnitCertificationTool.Utils;
 using System;
 using System.Runtime.ConstrainedExecution;
-using System.Runtime.Remoting.Messaging;
 using System.Text.RegularExpressions;
 
 namespace ExtensionWrapper

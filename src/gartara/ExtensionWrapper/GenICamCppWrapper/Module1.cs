@@ -1,3 +1,5 @@
+using ExtensionWrapper;
+
 internal partial class Module1
 {
     internal static unsafe int RegistryCreateKey(TRegEditorImp* self, HKEY__* hKey, char* lpSubKey, uint Reserved, char* lpClass, uint dwOptions, uint samDesired, _SECURITY_ATTRIBUTES* lpSecurityAttributes, HKEY__** phkResult, uint* lpdwDisposition)

@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using ExtensionWrapper;
 
 #pragma warning disable 1591
 #pragma warning disable 626

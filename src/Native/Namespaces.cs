@@ -1,0 +1,26 @@
+// Namespaces that the files name in using lines only, of libraries that are not here. A namespace that holds
+// no type is not seen across assemblies, so they are declared here, empty, as ParallelLoopResult.cs does.
+
+namespace IGuid
+{
+}
+
+namespace m.base_g
+{
+}
+
+namespace m.config
+{
+}
+
+namespace RTSPClientWrapper
+{
+}
+
+namespace Lantedor.VideoSurveillance.Archiver.Common
+{
+}
+
+namespace Lantedor.UnitCertificationTool.Utils.Logging
+{
+}
