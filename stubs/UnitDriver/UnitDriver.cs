@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using ExtensionWrapper;
 using Lantedor.DeviceIntegration.UnitDrivers.Interfaces.XmlInterface;
 
 /// <summary>
