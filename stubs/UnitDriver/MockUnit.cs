@@ -88,6 +88,11 @@ public sealed unsafe class MockUnit
         Module1.RaiseUnitEvent(&unitEvent);
     }
 
+    private static void SetString(TStringEx* nativeString, string text)
+    {
+        Module1.AssignWideString((std.zh*)nativeString, text);
+    }
+
     private TEntityConfig* NewEntityConfig(Guid entityGuid, TTypeEntity entityType, int size)
     {
         TEntityConfig* entityConfig = (TEntityConfig*)NativeMemory.AllocZeroed((nuint)size);
@@ -95,13 +100,5 @@ public sealed unsafe class MockUnit
         entityConfig->entityGuid = entityGuid;
         entityConfigs[entityGuid] = (nint)entityConfig;
         return entityConfig;
-    }
-
-    private static void SetString(TStringEx* nativeString, string text)
-    {
-        fixed (char* chars = text)
-        {
-            Module1.dzd((std.zh*)nativeString, chars, (uint)text.Length);
-        }
     }
 }

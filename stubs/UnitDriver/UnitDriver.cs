@@ -110,11 +110,7 @@ internal partial class Module1
                 manager->omniStatus(command);
                 return;
             }
-            string text = unit.PtzPosition;
-            fixed (char* position = text)
-            {
-                dzd((std.zh*)&answer.answer, position, (uint)text.Length);
-            }
+            AssignWideString((std.zh*)&answer.answer, unit.PtzPosition);
             manager->omniCommand(&answer);
             if (answer.answer.sizeClient >= 8)
             {
