@@ -344,7 +344,11 @@ internal partial class Module1
 
     internal static unsafe TDiscreetValueArray* DiscreetValueArrayAssign(TDiscreetValueArray* obj, TDiscreetValueArray* rRight)
     {
-        DiscreetValueArrayCopy(obj, rRight);
+        if (obj != rRight)
+        {
+            DiscreetValueArrayClear(obj);
+            DiscreetValueArrayCopy(obj, rRight);
+        }
         return obj;
     }
 

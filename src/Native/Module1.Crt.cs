@@ -129,7 +129,6 @@ internal partial class Module1
     internal static unsafe void __ExceptionPtrCopy(void* _Dest, void* _Src)
     {
         nint exception = *(nint*)_Src;
-        __ExceptionPtrDestroy(_Dest);
         *(nint*)_Dest = exception == 0 ? 0 : GCHandle.ToIntPtr(GCHandle.Alloc(GCHandle.FromIntPtr(exception).Target));
     }
 

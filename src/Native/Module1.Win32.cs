@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 
-// The Win32 functions that Module1 calls: registry, critical sections, BSTR, VARIANT and errors
+// The Win32 functions that Module1 calls: registry, handles, critical sections, BSTR, VARIANT and errors
 internal partial class Module1
 {
     [DllImport("advapi32.dll")]
@@ -44,6 +44,9 @@ internal partial class Module1
 
     [DllImport("kernel32.dll")]
     internal static extern uint GetLastError();
+
+    [DllImport("kernel32.dll")]
+    internal static extern unsafe int CloseHandle(void* hObject);
 
     [DllImport("kernel32.dll")]
     internal static extern void RaiseException(uint dwExceptionCode, uint dwExceptionFlags, uint nNumberOfArguments, nint lpArguments);

@@ -138,9 +138,9 @@ public unsafe class ExtensionWrapperBaseTests
     public void UnitEventsReachSubscribedObservers()
     {
         MockUnit unit = MockUnit.PlugIn("Events", "10.0.0.5");
+        RecordingObserver observer = new RecordingObserver();
         using (TestExtension extension = new TestExtension())
         {
-            RecordingObserver observer = new RecordingObserver();
             extension.ExtensionEventSink.Subscribe(observer);
 
             unit.RaiseEvent(unit.VideoStreamGuid, 3u);
@@ -148,6 +148,10 @@ public unsafe class ExtensionWrapperBaseTests
             ExtensionEvent unitEvent = Assert.Single(observer.Events, received => received.EntityGuid == unit.VideoStreamGuid);
             Assert.Equal(3u, unitEvent.EventType);
         }
+
+        // A disposed wrapper has released its part of the driver, which no longer calls it
+        unit.RaiseEvent(unit.VideoStreamGuid, 4u);
+        Assert.Single(observer.Events, received => received.EntityGuid == unit.VideoStreamGuid);
     }
 
     [Fact]

@@ -111,7 +111,6 @@ namespace ExtensionWrapper
 
         protected virtual void ReleaseManagedResources()
         {
-            ReleaseNativeResources();
             extensionEventSink.Dispose();
             m_entityRegisteredEvent.Dispose();
             m_OmniCommandCompleted.Dispose();

@@ -331,10 +331,7 @@ namespace ExtensionWrapper
             {
                 ReleaseManagedResources();
             }
-            else
-            {
-                ReleaseNativeResources();
-            }
+            ReleaseNativeResources();
         }
 
         public void Dispose()

@@ -914,6 +914,7 @@ internal partial class Module1
     internal static unsafe global::ATL.CComBSTR* __op_Assign(global::ATL.CComBSTR* h, global::ATL.CComBSTR* src)
     {
         char* bstrSrc = Copy(src);
+        Release(h);
         *(int*)h = (int)bstrSrc;
         if ((byte)(*(int*)src == 0 ? 1 : 0) == 0 && (byte)(bstrSrc == null ? 1 : 0) != 0)
         {
@@ -944,7 +945,6 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe global::ATL.CComVariant* __op_Assign(global::ATL.CComVariant* h, global::ATL.CComVariant* varSrc)
     {
-        *(short*)h = 0;
         int hr = VariantCopy((global::tagVARIANT*)h, (global::tagVARIANT*)varSrc);
         if (hr < 0)
         {
@@ -976,6 +976,10 @@ internal partial class Module1
     {
         void* tmp0 = (void*)*(int*)h;
         *(int*)h = 0;
+        if (*(int*)pThis != 0)
+        {
+            CloseHandle((void*)*(int*)pThis);
+        }
         *(int*)pThis = (int)tmp0;
         return pThis;
     }
@@ -1012,6 +1016,10 @@ internal partial class Module1
         *(int*)key = 0;
         *(int*)((byte*)key + 4u) = 0;
         *(int*)((byte*)key + 8u) = 0;
+        if (*(int*)h != 0)
+        {
+            RegCloseKey((global::HKEY__*)*(int*)h);
+        }
         *(int*)h = (int)tmp0;
         *(int*)((byte*)h + 4u) = (int)holderUsageCount;
         *(int*)((byte*)h + 8u) = (int)transactionManager;
@@ -1062,7 +1070,11 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe global::std.exception_ptr* __op_Assign(global::std.exception_ptr* h, global::std.exception_ptr* _Rhs)
     {
-        __ExceptionPtrCopy((void*)h, (void*)_Rhs);
+        if (h != _Rhs)
+        {
+            __ExceptionPtrDestroy((void*)h);
+            __ExceptionPtrCopy((void*)h, (void*)_Rhs);
+        }
         return h;
     }
     
