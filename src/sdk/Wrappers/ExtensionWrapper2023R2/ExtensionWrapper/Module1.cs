@@ -1072,7 +1072,7 @@ internal partial class Module1
     {
         if (h != _Rhs)
         {
-            __ExceptionPtrDestroy((void*)h);
+            Release(h);
             __ExceptionPtrCopy((void*)h, (void*)_Rhs);
         }
         return h;
