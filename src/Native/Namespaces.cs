@@ -1,5 +1,5 @@
 // Namespaces that the files name in using lines only, of libraries that are not here. A namespace that holds
-// no type is not seen across assemblies, so they are declared here, empty, as ParallelLoopResult.cs does.
+// no type is not seen across assemblies, so they are declared here, empty.
 
 namespace IGuid
 {
@@ -22,5 +22,9 @@ namespace Lantedor.VideoSurveillance.Archiver.Common
 }
 
 namespace Lantedor.UnitCertificationTool.Utils.Logging
+{
+}
+
+namespace Lantedor.DeviceIntegration.UnitDrivers.Interfaces.UnitDriver
 {
 }

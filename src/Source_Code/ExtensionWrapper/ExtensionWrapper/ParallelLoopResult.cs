@@ -1,3 +1,0 @@
-namespace Lantedor.DeviceIntegration.UnitDrivers.Interfaces.UnitDriver
-{
-}
