@@ -30,8 +30,8 @@ namespace ExtensionWrapper
             paramsPair.UpdateOrAdd(ParameterType.IPAddressConfigurable, unitConfig->bCanChangeIpAddress != 0);
             bSupported = 0 != (capsFlags >> 59 & 0x01);
             paramsPair.UpdateOrAdd(ParameterType.HasFactoryReset, bSupported);
-            var reset = 0 != (capsFlags >> 37 & 0x01);
-            paramsPair.UpdateOrAdd(ParameterType.HasCustomReboot, reset);
+            bSupported = 0 != (capsFlags >> 37 & 0x01);
+            paramsPair.UpdateOrAdd(ParameterType.HasCustomReboot, bSupported);
             paramsPair.UpdateOrAdd(ParameterType.MulticastSupported, unitConfig->bSupportsMultiCast != 0);
             caps.Params = paramsPair;
             return caps;
@@ -48,8 +48,8 @@ namespace ExtensionWrapper
             EntityCaps caps = InitCommonCaps((TEntityConfig*)audioConfig, EntityType.AudioDecoder);
             ParamValuePairContainer paramsPair = ConvertAudioCodecCaps(audioConfig);
             byte speedFlags = *((byte*)audioConfig + 996 + 48);
-            var hasSpeed = 0 != (speedFlags >> 7) && 0 != (speedFlags >> 6 & 0x01) ? 1 : 0;
-            paramsPair.UpdateOrAdd(ParameterType.ConfigurableSpeed, 0 != hasSpeed);
+            bool hasSpeed = 0 != (speedFlags >> 7) && 0 != (speedFlags >> 6 & 0x01);
+            paramsPair.UpdateOrAdd(ParameterType.ConfigurableSpeed, hasSpeed);
             caps.Params = paramsPair;
             return caps;
         }

@@ -24,8 +24,7 @@ namespace ExtensionWrapper
         {
             ParamEnum = ParameterType.Custom;
             Param = param;
-            Double dVal = value;
-            Value = dVal.ToString(CultureInfo.InvariantCulture);
+            Value = value.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -37,8 +36,7 @@ namespace ExtensionWrapper
         {
             ParamEnum = ParameterType.Custom;
             Param = param;
-            int iVal = value;
-            Value = iVal.ToString();
+            Value = value.ToString();
         }
 
         /// <summary>
@@ -50,8 +48,7 @@ namespace ExtensionWrapper
         {
             ParamEnum = ParameterType.Custom;
             Param = param;
-            bool bVal = value;
-            Value = bVal.ToString(CultureInfo.InvariantCulture);
+            Value = value.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>

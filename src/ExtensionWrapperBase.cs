@@ -189,13 +189,12 @@ namespace ExtensionWrapper
 
         public virtual ExtensionWrapperResult SetConfig(SetConfigParams newConfig, ValueType cancel) // Cancel not supported for driver wrapper
         {
-            return SetConfig(newConfig, cancel, 1000); // This will be the standard
+            return SetConfig(newConfig, cancel, DefaultSetConfigWaitTime); // This will be the standard
         }
 
         public virtual ExtensionWrapperResult ValidateConfig(Guid entityGuid, string traces, ValueType cancel) // Cancel not supported for driver wrapper
         {
-            string nullString = "";
-            return ValidateConfig(entityGuid, traces, cancel, nullString, nullString); // This will be the standard
+            return ValidateConfig(entityGuid, traces, cancel, string.Empty, string.Empty); // This will be the standard
         }
 
         public virtual string RequestPtzCoordinates(Guid ptzGuid, ValueType cancel) // Cancel not supported for driver wrapper

@@ -1,26 +1,15 @@
 using System;
-
-
-
 using System.Text;
-
 using vc.cppcli.attributes.r;
 
-
-
 namespace ExtensionWrapper
-
 {
     public class ExtensionWrapperResult
-
     {
-
         public bool Succeeded;
 
         public ExtensionWrapperResult(bool succeeded)
-
         {
-
             Succeeded = succeeded;
         }
 
@@ -34,9 +23,7 @@ namespace ExtensionWrapper
 
         public void AppendLine(string text)
         {
-
             m_details.AppendLine(text);
-
         }
 
         public void Append(string text)
@@ -52,12 +39,10 @@ namespace ExtensionWrapper
 
     public class AddUnitExtensionWrapperResult : ExtensionWrapperResult
     {
-
         public Guid UnitGuid;
 
         public AddUnitExtensionWrapperResult(bool succeeded) : base(succeeded)
         {
-
         }
     }
 
@@ -68,8 +53,6 @@ namespace ExtensionWrapper
         public GetCapsExtensionWrapperResult(bool succeeded) : base(succeeded)
         {
             UnitCaps = new Lantedor.DeviceIntegration.UnitDrivers.Interfaces.XmlInterface.EntityCaps();
-
         }
     }
-
 }

@@ -88,9 +88,9 @@ namespace ExtensionWrapper
         /// <param name="result"></param>
         protected virtual unsafe void DefaultValidation(TEntityConfig* entityConfig, string traces, ExtensionWrapperResult result)
         {
-            Byte succeeded = (Byte)System.Convert.ToInt32(!System.Text.RegularExpressions.Regex.IsMatch(traces, "error|fatal", System.Text.RegularExpressions.RegexOptions.IgnoreCase));
-            result.Succeeded = succeeded != 0;
-            if (succeeded == 0)
+            bool succeeded = !Regex.IsMatch(traces, "error|fatal", RegexOptions.IgnoreCase);
+            result.Succeeded = succeeded;
+            if (!succeeded)
             {
                 result.AppendLine("Errors were found in the SetConfig traces.");
             }

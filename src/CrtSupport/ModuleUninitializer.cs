@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-
-
 using System.Threading;
 using System.Runtime.ConstrainedExecution;
 using System.Security;
@@ -15,17 +13,17 @@ namespace CrtSupport {
 
         [SecuritySafeCritical]
         internal void AddHandler(EventHandler handler) {
-            bool h = false;
+            bool lockTaken = false;
             RuntimeHelpers.PrepareConstrainedRegions();
 
             try
             {
                 RuntimeHelpers.PrepareConstrainedRegions();
-                Monitor.Enter(@lock, ref h);
+                Monitor.Enter(@lock, ref lockTaken);
                 RuntimeHelpers.PrepareDelegate(handler);
                 Push(handler);
             } finally {
-                if (h) {
+                if (lockTaken) {
                     Monitor.Exit(@lock);
                 }
             }
@@ -40,20 +38,20 @@ namespace CrtSupport {
         [SecuritySafeCritical]
         private ModuleUninitializer()
         {
-            EventHandler h = new EventHandler(SingletonDomainUnload);
-            AppDomain.CurrentDomain.DomainUnload += h;
-            AppDomain.CurrentDomain.ProcessExit += h;
+            EventHandler unload = new EventHandler(SingletonDomainUnload);
+            AppDomain.CurrentDomain.DomainUnload += unload;
+            AppDomain.CurrentDomain.ProcessExit += unload;
         }
 
         [PrePrepareMethod]
         [SecurityCritical]
         private void SingletonDomainUnload(object source, EventArgs arguments) {
-            bool h = false;
+            bool lockTaken = false;
             RuntimeHelpers.PrepareConstrainedRegions();
 
             try {
                 RuntimeHelpers.PrepareConstrainedRegions();
-                Monitor.Enter(@lock, ref h);
+                Monitor.Enter(@lock, ref lockTaken);
                 IEnumerator enumerator = GetEnumerator();
                 try {
                     while(enumerator.MoveNext()) {
@@ -66,7 +64,7 @@ namespace CrtSupport {
                     }
                 }
             } finally {
-                if (h) {
+                if (lockTaken) {
                     Monitor.Exit(@lock);
                 }
             }
