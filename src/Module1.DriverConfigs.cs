@@ -39,7 +39,7 @@ internal partial class Module1
 
 	internal unsafe static void DeallocateWideChars(std.ajo* self, char* _Ptr, uint _Count)
 	{
-		ebe((void*)_Ptr, (_Count << 1));
+		DeallocateBytes((void*)_Ptr, (_Count << 1));
 	}
 
 	internal unsafe static void AssignWideChar(char* _Left, char* _Right)
@@ -53,7 +53,7 @@ internal partial class Module1
 		{
 			int buffer = *(int*)self;
 			DestroyWidePointer((char**)self);
-			ebe((void*)buffer, (uint)((*(int*)((nint)self + 20) * 2) + 2));
+			DeallocateBytes((void*)buffer, (uint)((*(int*)((nint)self + 20) * 2) + 2));
 		}
 		*(int*)((nint)self + 16) = 0;
 		*(int*)((nint)self + 20) = 7;
@@ -103,12 +103,12 @@ internal partial class Module1
 
 	internal unsafe static void DestroyFunction(std.als* self)
 	{
-		ean(self);
+		TidyFunction(self);
 	}
 
 	internal unsafe static void DestroyFunctionWrapper(std.alu* self)
 	{
-		ean((std.als*)self);
+		TidyFunction((std.als*)self);
 	}
 
 	internal static void CheckMemoryOrder(std.memory_order _Order)
@@ -168,7 +168,7 @@ internal partial class Module1
 
 	internal unsafe static void DeallocateNarrowChars(std.ama* self, sbyte* _Ptr, uint _Count)
 	{
-		ebe((void*)_Ptr, _Count);
+		DeallocateBytes((void*)_Ptr, _Count);
 	}
 
 	internal unsafe static void AssignNarrowChar(sbyte* _Left, sbyte* _Right)
@@ -182,7 +182,7 @@ internal partial class Module1
 		{
 			int buffer = *(int*)self;
 			DestroyNarrowPointer((sbyte**)self);
-			ebe((void*)buffer, (uint)(*(int*)((nint)self + 20) + 1));
+			DeallocateBytes((void*)buffer, (uint)(*(int*)((nint)self + 20) + 1));
 		}
 		*(int*)((nint)self + 16) = 0;
 		*(int*)((nint)self + 20) = 15;
@@ -269,7 +269,7 @@ internal partial class Module1
 			*(int*)pConfigObject = (int)self;
 			return true;
 		}
-		return fva((TEntityConfig*)self, ObjectType, pConfigObject);
+		return GetBaseConfigObject((TEntityConfig*)self, ObjectType, pConfigObject);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -315,22 +315,22 @@ internal partial class Module1
 
 	internal unsafe static void SetMotionDetectionMode(TMotionDetectionConfig* self, byte mode)
 	{
-		eqh((TXmlConfig*)self, 3, (int)mode);
+		SetConfigAttribute((TXmlConfig*)self, 3, (int)mode);
 	}
 
 	internal unsafe static void SetMotionDetectionEnabled(TMotionDetectionConfig* self, [MarshalAs(UnmanagedType.U1)] bool fEnabled)
 	{
-		eqh((TXmlConfig*)self, 14, fEnabled);
+		SetConfigAttribute((TXmlConfig*)self, 14, fEnabled);
 	}
 
 	internal unsafe static void SetTransmitOnlyOnRecording(TMotionDetectionConfig* self, [MarshalAs(UnmanagedType.U1)] bool fTransmitOnlyOnRec)
 	{
-		eqh((TXmlConfig*)self, 5, fTransmitOnlyOnRec);
+		SetConfigAttribute((TXmlConfig*)self, 5, fTransmitOnlyOnRec);
 	}
 
 	internal unsafe static void SetFollowMotion(TMotionDetectionConfig* self, [MarshalAs(UnmanagedType.U1)] bool fFollow)
 	{
-		eqh((TXmlConfig*)self, 6, fFollow);
+		SetConfigAttribute((TXmlConfig*)self, 6, fFollow);
 	}
 
 	internal unsafe static TMotionDetectionConfigList* GetMotionDetectionConfigList(THardVideoEncoderConfig* self)
@@ -395,7 +395,7 @@ internal partial class Module1
 
 	internal unsafe static void SetApplicationGuid(TAddUnitCommand* self, TGuid* appGuid)
 	{
-		fvb((TGuid*)((nint)self + 56), appGuid);
+		AssignGuid((TGuid*)((nint)self + 56), appGuid);
 	}
 
 	internal unsafe static void SetMasterKeyIndex(TUpdateEncryptionMasterKeyCommand* self, uint nMki)
@@ -420,11 +420,11 @@ internal partial class Module1
 
 	internal unsafe static TRTPDataHeader.RTPHeaderExtension* GetRtpHeaderExtension(TRTPDataHeader* self)
 	{
-		if (!efj(self))
+		if (!HasRtpExtension(self))
 		{
 			return null;
 		}
-		return (TRTPDataHeader.RTPHeaderExtension*)(*(int*)((nint)self + 4) + (int)eew(self) + 12);
+		return (TRTPDataHeader.RTPHeaderExtension*)(*(int*)((nint)self + 4) + (int)GetRtpCsrcSize(self) + 12);
 	}
 
 	internal static uint GetRtpFixedHeaderSize()
@@ -434,21 +434,21 @@ internal partial class Module1
 
 	internal unsafe static uint GetRtpExtensionSize(TRTPDataHeader* self)
 	{
-		if (!efj(self))
+		if (!HasRtpExtension(self))
 		{
 			return 0u;
 		}
-		return (uint)((efl(self) * 4) + 4);
+		return (uint)((GetRtpExtensionLength(self) * 4) + 4);
 	}
 
 	internal unsafe static uint GetRtpTotalHeaderSize(TRTPDataHeader* self)
 	{
 		int extensionSize = 0;
-		if (efj(self))
+		if (HasRtpExtension(self))
 		{
-			extensionSize = (int)((efl(self) * 4) + 4);
+			extensionSize = (int)((GetRtpExtensionLength(self) * 4) + 4);
 		}
-		return (uint)extensionSize + eew(self) + 12u;
+		return (uint)extensionSize + GetRtpCsrcSize(self) + 12u;
 	}
 
 	internal unsafe static TSRTPDataFooter* InitSrtpFooter(TSRTPDataFooter* self, byte* szDataFrame)
@@ -480,17 +480,17 @@ internal partial class Module1
 
 	internal unsafe static void SetDefaultPayloadType(TRTPDataBuffer* self, byte nDefaultPayloadType)
 	{
-		efm((TRTPDataHeader*)((nint)self + 36), nDefaultPayloadType);
+		SetRtpPayloadType((TRTPDataHeader*)((nint)self + 36), nDefaultPayloadType);
 	}
 
 	internal unsafe static int GetPaddingLength(TRTPDataBuffer* self)
 	{
-		if (!efi((TRTPDataHeader*)((nint)self + 36)))
+		if (!HasRtpPadding((TRTPDataHeader*)((nint)self + 36)))
 		{
 			return 0;
 		}
-		int lastIndex = egd(self, true) - 1;
-		return *(byte*)((nint)egc(self) + lastIndex);
+		int lastIndex = GetRtpBufferSize(self, true) - 1;
+		return *(byte*)((nint)GetRtpBufferData(self) + lastIndex);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -506,12 +506,12 @@ internal partial class Module1
 
 	internal unsafe static void DestroySocketThreadPool(ExtensionWrapper.SocketThreadPoolImpl* self)
 	{
-		fud((TSocketThreadPool*)self);
+		FreeSocketThreadPool((TSocketThreadPool*)self);
 	}
 
 	internal unsafe static void DestroyTelnetTraceParser(TelnetTraceParser* self)
 	{
-		ftu((TDiagnosticListener*)self);
+		DestroyDiagnosticListener((TDiagnosticListener*)self);
 	}
 
 	internal unsafe static TEntityConfig** ConfigListIteratorValue(std.amx* self)
@@ -535,7 +535,7 @@ internal partial class Module1
 		uint node = (uint)(*(int*)((nint)self + 4));
 		if (node != 0)
 		{
-			emq((void*)node);
+			delete((void*)node);
 		}
 	}
 
@@ -670,7 +670,7 @@ internal partial class Module1
 		uint buffer = (uint)(*(int*)((nint)self + 4));
 		if (buffer != 0)
 		{
-			emq((void*)buffer);
+			delete((void*)buffer);
 		}
 	}
 
@@ -681,11 +681,11 @@ internal partial class Module1
 
 	internal unsafe static void TidyWideList(std.anj* self)
 	{
-		ejm((std.aoh*)self, (std.aol*)*(int*)self);
+		FreeNonHeadNodes((std.aoh*)self, (std.aol*)*(int*)self);
 		std.aol* head = (std.aol*)*(int*)self;
 		DestroyNodePointer((std.aol**)head);
 		DestroyNodePointer((std.aol**)((nint)head + 4));
-		ebe((void*)head, 12u);
+		DeallocateBytes((void*)head, 12u);
 	}
 
 	internal unsafe static std.amh* GetWideListBegin(std.anj* self, std.amh* result)
@@ -772,7 +772,7 @@ internal partial class Module1
 	{
 		DestroyNodePointer((std.aol**)_Ptr);
 		DestroyNodePointer((std.aol**)((nint)_Ptr + 4));
-		ebe((void*)_Ptr, 12u);
+		DeallocateBytes((void*)_Ptr, 12u);
 	}
 
 	internal unsafe static std.apf* InitWideListConstIterator(std.apf* self)
@@ -837,7 +837,7 @@ internal partial class Module1
 
 	internal unsafe static void TraitsDeallocateNodes(std.aoh* allocator, std.aol* _Ptr, uint _Count)
 	{
-		ebe((void*)_Ptr, _Count * 12);
+		DeallocateBytes((void*)_Ptr, _Count * 12);
 	}
 
 	internal unsafe static std.aml* InitWideListUncheckedConstIterator(std.aml* self, std.aol* node, std.aom* list)
@@ -866,7 +866,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyWideListOwner(amr* self)
 	{
-		elk((std.anj*)((nint)self + 4));
+		DestroyWideList((std.anj*)((nint)self + 4));
 	}
 
 	internal unsafe static std.aoh* ForwardWideListAllocator(std.aoh* _Arg)
@@ -878,7 +878,7 @@ internal partial class Module1
 	{
 		DestroyNodePointer((std.aol**)_Ptr);
 		DestroyNodePointer((std.aol**)((nint)_Ptr + 4));
-		ebe((void*)_Ptr, 12u);
+		DeallocateBytes((void*)_Ptr, 12u);
 	}
 
 	internal unsafe static void DestroyNodePointer(std.aol** _Obj)
@@ -912,7 +912,7 @@ internal partial class Module1
 		uint node = (uint)(*(int*)((nint)self + 4));
 		if (node != 0)
 		{
-			ebe((void*)node, 12u);
+			DeallocateBytes((void*)node, 12u);
 		}
 	}
 
@@ -921,14 +921,14 @@ internal partial class Module1
 		uint node = (uint)(*(int*)((nint)self + 4));
 		if (node != 0)
 		{
-			ebe((void*)node, 12u);
+			DeallocateBytes((void*)node, 12u);
 		}
 	}
 
 	internal unsafe static void AllocateNodeHolder(std.aqm* self)
 	{
 		*(int*)((nint)self + 4) = 0;
-		*(int*)((nint)self + 4) = (int)dyj(12u);
+		*(int*)((nint)self + 4) = (int)AllocateBytes(12u);
 	}
 
 	internal unsafe static std.aol* ReleaseNodeHolder(std.aqm* self)
@@ -980,14 +980,14 @@ internal partial class Module1
 	{
 		if (_Count > 357913941)
 		{
-			dyu();
+			_Xlength_error();
 		}
-		return (std.aol*)dyj(_Count * 12);
+		return (std.aol*)AllocateBytes(_Count * 12);
 	}
 
 	internal unsafe static void DeallocateWideListNodes(std.aoh* self, std.aol* _Ptr, uint _Count)
 	{
-		ebe((void*)_Ptr, _Count * 12);
+		DeallocateBytes((void*)_Ptr, _Count * 12);
 	}
 
 	internal unsafe static int* ForwardInt(int* _Arg)
@@ -1057,11 +1057,11 @@ internal partial class Module1
 			uint size = (uint)(*(int*)((nint)rStrToFormat + 16));
 			if (required <= size)
 			{
-				dvl(rStrToFormat, required);
+				WideStringSetSize(rStrToFormat, required);
 			}
 			else
 			{
-				dvp(rStrToFormat, required - size, '\0');
+				WideStringAppend(rStrToFormat, required - size, '\0');
 			}
 			int value = *argument;
 			char* buffer = (char*)rStrToFormat;
@@ -1074,11 +1074,11 @@ internal partial class Module1
 		uint currentSize = (uint)(*(int*)((nint)rStrToFormat + 16));
 		if ((uint)length <= currentSize)
 		{
-			dvl(rStrToFormat, (uint)length);
+			WideStringSetSize(rStrToFormat, (uint)length);
 		}
 		else
 		{
-			dvp(rStrToFormat, (uint)length - currentSize, '\0');
+			WideStringAppend(rStrToFormat, (uint)length - currentSize, '\0');
 		}
 	}
 
@@ -1091,11 +1091,11 @@ internal partial class Module1
 			uint size = (uint)(*(int*)((nint)rStrToFormat + 16));
 			if (required <= size)
 			{
-				dvl(rStrToFormat, required);
+				WideStringSetSize(rStrToFormat, required);
 			}
 			else
 			{
-				dvp(rStrToFormat, required - size, '\0');
+				WideStringAppend(rStrToFormat, required - size, '\0');
 			}
 			int value = *argument;
 			char* buffer = (char*)rStrToFormat;
@@ -1108,11 +1108,11 @@ internal partial class Module1
 		uint currentSize = (uint)(*(int*)((nint)rStrToFormat + 16));
 		if ((uint)length <= currentSize)
 		{
-			dvl(rStrToFormat, (uint)length);
+			WideStringSetSize(rStrToFormat, (uint)length);
 		}
 		else
 		{
-			dvp(rStrToFormat, (uint)length - currentSize, '\0');
+			WideStringAppend(rStrToFormat, (uint)length - currentSize, '\0');
 		}
 	}
 

@@ -214,7 +214,7 @@ internal partial class Module1
         }
     }
     
-    internal static unsafe global::std.AttachEntityIterator* fzf(global::std.AttachEntityVectorVal* h, global::std.AttachEntityIterator* n)
+    internal static unsafe global::std.AttachEntityIterator* GetBeginAlt(global::std.AttachEntityVectorVal* h, global::std.AttachEntityIterator* n)
     {
         *(int*)n = *(int*)h;
         return n;
@@ -247,7 +247,7 @@ internal partial class Module1
         return _Val;
     }
     
-    internal static unsafe global::std.AttachEntityContainer* fzg(global::std.AttachEntityVectorVal* h)
+    internal static unsafe global::std.AttachEntityContainer* GetAttachContainerAlt(global::std.AttachEntityVectorVal* h)
     {
         return (global::std.AttachEntityContainer*)h;
     }

@@ -59,7 +59,7 @@ internal partial class Module1
     internal static unsafe GenericGateway.Models.CertificateManagementCapabilities* AssignCertificateManagementCapabilities(GenericGateway.Models.CertificateManagementCapabilities* self, GenericGateway.Models.CertificateManagementCapabilities* other)
     {
         *(byte*)self = *(byte*)other;
-        fcz((std.axv*)((byte*)self + 4), (std.axv*)((byte*)other + 4));
+        CopyAssignVector((std.axv*)((byte*)self + 4), (std.axv*)((byte*)other + 4));
         return self;
     }
 
@@ -89,30 +89,30 @@ internal partial class Module1
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
-        *(int*)self = (int)fhy((std.bew*)self);
+        *(int*)self = (int)BuyTreeHeadNode((std.bew*)self);
         return self;
     }
 
     internal static unsafe void DestroyFunction(std.ayz* self)
     {
-        fel(self);
+        TidyFunction(self);
     }
 
     internal static unsafe void DestroyFunction(std.aza* self)
     {
-        feq(self);
+        TidyFunction(self);
     }
 
     internal static unsafe void DestroyList(std.azy* self)
     {
-        fev(self);
+        TidyList(self);
     }
 
     internal static unsafe std.azy* ConstructList(std.azy* self)
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
-        feu(self);
+        AllocateListHead(self);
         return self;
     }
 
@@ -122,7 +122,7 @@ internal partial class Module1
         {
             return (ushort*)(*(int*)self) + index;
         }
-        exb(0xC000008Cu, 1u);
+        AtlRaiseException(0xC000008Cu, 1u);
         return null;
     }
 
@@ -200,7 +200,7 @@ internal partial class Module1
         {
             DestroyRange((CertificateUsage*)first, (CertificateUsage*)(*(int*)((byte*)self + 4)), (std.bek*)self);
             first = (uint)(*(int*)self);
-            ebe((void*)first, (uint)((int)((uint)(*(int*)((byte*)self + 8)) - first) >> 2 << 2));
+            DeallocateBytes((void*)first, (uint)((int)((uint)(*(int*)((byte*)self + 8)) - first) >> 2 << 2));
             *(int*)self = 0;
             *(int*)((byte*)self + 4) = 0;
             *(int*)((byte*)self + 8) = 0;
@@ -211,11 +211,11 @@ internal partial class Module1
     {
         if (newCapacity > 1073741823u)
         {
-            dyu();
+            _Xlength_error();
         }
         CertificateUsage* storage;
         uint size = newCapacity * 4u;
-        storage = (CertificateUsage*)dyj(size);
+        storage = (CertificateUsage*)AllocateBytes(size);
         *(int*)self = (int)storage;
         *(int*)((byte*)self + 4) = (int)storage;
         *(int*)((byte*)self + 8) = (int)size + (int)storage;
@@ -240,7 +240,7 @@ internal partial class Module1
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
-        *(int*)self = (int)fhy((std.bew*)self);
+        *(int*)self = (int)BuyTreeHeadNode((std.bew*)self);
         return self;
     }
 
@@ -334,14 +334,14 @@ internal partial class Module1
     {
         if (count > 1073741823u)
         {
-            dyu();
+            _Xlength_error();
         }
-        return (CertificateUsage*)dyj(count << 2);
+        return (CertificateUsage*)AllocateBytes(count << 2);
     }
 
     internal static unsafe void Deallocate(std.bek* self, CertificateUsage* ptr, uint count)
     {
-        ebe((void*)ptr, count << 2);
+        DeallocateBytes((void*)ptr, count << 2);
     }
 
     internal static unsafe std.bew* GetAllocator(std.bfk* self)
@@ -351,7 +351,7 @@ internal partial class Module1
 
     internal static unsafe void AllocateTreeHead(std.ayg* self)
     {
-        *(int*)self = (int)fhy((std.bew*)self);
+        *(int*)self = (int)BuyTreeHeadNode((std.bew*)self);
     }
 
     internal static unsafe void SetFunctionImpl(std.ayz* self, std.bfb* ptr)
@@ -383,9 +383,9 @@ internal partial class Module1
     {
         if (count > 29826161u)
         {
-            dyu();
+            _Xlength_error();
         }
-        return (std.bfo*)dyj(count * 144u);
+        return (std.bfo*)AllocateBytes(count * 144u);
     }
 
     internal static unsafe std.ama* GetAllocator(std.alz* self)
@@ -400,7 +400,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* Allocate(std.ama* self, uint count)
     {
-        return (sbyte*)dyj(count);
+        return (sbyte*)AllocateBytes(count);
     }
 
     internal static unsafe std.bfn* GetAllocator(std.bfv* self)
@@ -542,7 +542,7 @@ internal partial class Module1
             TFailOverApp* result = null;
             if (copy != null)
             {
-                result = fxa(copy, rObject);
+                result = CopyFailOverApp(copy, rObject);
             }
             constructed = true;
             return result;
@@ -607,7 +607,7 @@ internal partial class Module1
     {
         DestroyPointer((std.bfo**)ptr);
         DestroyPointer((std.bfo**)((byte*)ptr + 4));
-        ebe((void*)ptr, 144u);
+        DeallocateBytes((void*)ptr, 144u);
     }
 
     internal static unsafe void ConstructPointer(sbyte** target, sbyte** source)
@@ -628,7 +628,7 @@ internal partial class Module1
     {
         if (count > 1073741823u)
         {
-            dyu();
+            _Xlength_error();
         }
         return count << 2;
     }
@@ -637,7 +637,7 @@ internal partial class Module1
     {
         if (count > 29826161u)
         {
-            dyu();
+            _Xlength_error();
         }
         return count * 144u;
     }
@@ -689,9 +689,9 @@ internal partial class Module1
     {
         if (count > 97612893u)
         {
-            dyu();
+            _Xlength_error();
         }
-        return (std.bkd*)dyj(count * 44u);
+        return (std.bkd*)AllocateBytes(count * 44u);
     }
 
     internal static unsafe std.bma* ConstructEmptyPair(std.bma* self)
@@ -703,7 +703,7 @@ internal partial class Module1
 
     internal static unsafe void Deallocate(std.bfn* allocator, std.bfo* ptr, uint count)
     {
-        ebe((void*)ptr, count * 144u);
+        DeallocateBytes((void*)ptr, count * 144u);
     }
 
     internal static unsafe std.bfn* ConstructAllocator(std.bfn* self)
@@ -722,11 +722,11 @@ internal partial class Module1
 
     internal static unsafe void TidyList(std.axt* self)
     {
-        fjz((std.bne*)self, (std.bdk*)(*(int*)self));
+        FreeNonHeadNodes((std.bne*)self, (std.bdk*)(*(int*)self));
         std.bdk* head = (std.bdk*)(*(int*)self);
         DestroyPointer((std.bdk**)head);
         DestroyPointer((std.bdk**)((byte*)head + 4));
-        ebe((void*)head, 12u);
+        DeallocateBytes((void*)head, 12u);
     }
 
     internal static unsafe std.bdk* EraseListRange(std.axt* self, std.bdk* first, std.bdk* last)
@@ -746,7 +746,7 @@ internal partial class Module1
             next = (std.bdk*)(*(int*)first);
             DestroyPointer((std.bdk**)first);
             DestroyPointer((std.bdk**)((byte*)first + 4));
-            ebe((void*)first, 12u);
+            DeallocateBytes((void*)first, 12u);
             first = next;
             erased = erased + 1u;
         } while (next != last);
@@ -802,7 +802,7 @@ internal partial class Module1
         DestroyPointer((std.bkd**)ptr);
         DestroyPointer((std.bkd**)((byte*)ptr + 4));
         DestroyPointer((std.bkd**)((byte*)ptr + 8));
-        ebe((void*)ptr, 44u);
+        DeallocateBytes((void*)ptr, 44u);
     }
 
     internal static unsafe std.ama* Move(std.ama* argument)
@@ -862,7 +862,7 @@ internal partial class Module1
     {
         DestroyPointer((std.bdk**)ptr);
         DestroyPointer((std.bdk**)((byte*)ptr + 4));
-        ebe((void*)ptr, 12u);
+        DeallocateBytes((void*)ptr, 12u);
     }
 
     internal static unsafe std.bdl* Move(std.bdl* value)
@@ -874,7 +874,7 @@ internal partial class Module1
     {
         if (count > 97612893u)
         {
-            dyu();
+            _Xlength_error();
         }
         return count * 44u;
     }
@@ -883,7 +883,7 @@ internal partial class Module1
     {
         DestroyPointer((std.bdk**)ptr);
         DestroyPointer((std.bdk**)((byte*)ptr + 4));
-        ebe((void*)ptr, 12u);
+        DeallocateBytes((void*)ptr, 12u);
     }
 
     internal static unsafe void DestroyNodeGuard(std.bpw* self)
@@ -891,7 +891,7 @@ internal partial class Module1
         uint node = (uint)(*(int*)((byte*)self + 4));
         if (node != 0u)
         {
-            ebe((void*)node, 12u);
+            DeallocateBytes((void*)node, 12u);
         }
     }
 
@@ -902,7 +902,7 @@ internal partial class Module1
 
     internal static unsafe void Deallocate(std.bne* allocator, std.bdk* ptr, uint count)
     {
-        ebe((void*)ptr, count * 12u);
+        DeallocateBytes((void*)ptr, count * 12u);
     }
 
     internal static unsafe std.bev* ConstructEmptyPair(std.bev* self)
@@ -914,7 +914,7 @@ internal partial class Module1
 
     internal static unsafe void Deallocate(std.bew* allocator, std.bkd* ptr, uint count)
     {
-        ebe((void*)ptr, count * 44u);
+        DeallocateBytes((void*)ptr, count * 44u);
     }
 
     internal static unsafe std.bew* ConstructAllocator(std.bew* self)
@@ -927,7 +927,7 @@ internal partial class Module1
         uint node = (uint)(*(int*)((byte*)self + 4));
         if (node != 0u)
         {
-            ebe((void*)node, 12u);
+            DeallocateBytes((void*)node, 12u);
         }
     }
 
@@ -948,7 +948,7 @@ internal partial class Module1
 
     internal static unsafe void FreeNodes(std.bne* self, std.bdk* ptr, uint count)
     {
-        ebe((void*)ptr, count * 12u);
+        DeallocateBytes((void*)ptr, count * 12u);
     }
 
     internal static unsafe CertificateUsage* CopyMemoryRange(CertificateUsage* first, CertificateUsage* last, CertificateUsage* dest)
@@ -1010,7 +1010,7 @@ internal partial class Module1
     internal static unsafe void AllocateGuardNode(std.bra* self)
     {
         *(int*)((byte*)self + 4) = 0;
-        *(int*)((byte*)self + 4) = (int)dyj(12u);
+        *(int*)((byte*)self + 4) = (int)AllocateBytes(12u);
     }
 
     internal static unsafe std.bra* ConstructNodeGuard(std.bra* self, std.bne* allocator)
@@ -1024,7 +1024,7 @@ internal partial class Module1
     {
         *(int*)self = 0;
         *(int*)((byte*)self + 4) = 0;
-        fli(self);
+        AllocateListHead(self);
         return self;
     }
 
@@ -1032,9 +1032,9 @@ internal partial class Module1
     {
         if (count > 357913941u)
         {
-            dyu();
+            _Xlength_error();
         }
-        return (std.bdk*)dyj(count * 12u);
+        return (std.bdk*)AllocateBytes(count * 12u);
     }
 
     internal static unsafe std.bth* AddressOf(std.bth* value)
@@ -1111,40 +1111,40 @@ internal partial class Module1
     internal static unsafe std.zh* FormatLine(TConsole* self, char* szFormat)
     {
         std.zh* line = (std.zh*)((byte*)self + 8);
-        dvl(line, 0u);
+        WideStringSetSize(line, 0u);
         std.zh* message;
         std.zh* third, second;
-        std.zh* first = fxc(self);
-        dvp(line, first);
-        second = fxd(self);
-        dvp(line, second);
-        third = fxe(self);
-        dvp(line, third);
-        if (!emo(szFormat))
+        std.zh* first = GetConsoleTime(self);
+        WideStringAppend(line, first);
+        second = GetConsoleThread(self);
+        WideStringAppend(line, second);
+        third = GetConsolePrefix(self);
+        WideStringAppend(line, third);
+        if (!IsNullOrEmpty(szFormat))
         {
             message = (std.zh*)((byte*)self + 32);
-            fms(message, szFormat);
-            dvp(line, message);
+            WideStringAssign(message, szFormat);
+            WideStringAppend(line, message);
         }
         return line;
     }
 
     internal static unsafe std.zh* FormatLine(TConsole* self, char* szFormat, char** arguments)
     {
-        dvl((std.zh*)((byte*)self + 8), 0u);
+        WideStringSetSize((std.zh*)((byte*)self + 8), 0u);
         std.zh* message;
         std.zh* third, second;
-        std.zh* first = fxc(self);
-        dvp((std.zh*)((byte*)self + 8), first);
-        second = fxd(self);
-        dvp((std.zh*)((byte*)self + 8), second);
-        third = fxe(self);
-        dvp((std.zh*)((byte*)self + 8), third);
-        if (!emo(szFormat))
+        std.zh* first = GetConsoleTime(self);
+        WideStringAppend((std.zh*)((byte*)self + 8), first);
+        second = GetConsoleThread(self);
+        WideStringAppend((std.zh*)((byte*)self + 8), second);
+        third = GetConsolePrefix(self);
+        WideStringAppend((std.zh*)((byte*)self + 8), third);
+        if (!IsNullOrEmpty(szFormat))
         {
             message = (std.zh*)((byte*)self + 32);
-            fmt(message, szFormat, arguments);
-            dvp((std.zh*)((byte*)self + 8), message);
+            FormatWideString(message, szFormat, arguments);
+            WideStringAppend((std.zh*)((byte*)self + 8), message);
         }
         return (std.zh*)((byte*)self + 8);
     }

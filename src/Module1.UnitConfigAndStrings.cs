@@ -3,160 +3,160 @@ using System.Runtime.InteropServices;
 using ExtensionWrapper;
 
 internal partial class Module1 {
-    internal static unsafe void dsg(std.ok** _Obj, std.ok** h) {
+    internal static unsafe void ConstructGuidNodePointer(std.ok** _Obj, std.ok** h) {
         *(int*)_Obj = *(int*)h;
     }
 
-    internal static unsafe std.ok* dsh(std.ok** _Val, std.ok** _New_val) {
+    internal static unsafe std.ok* ExchangeGuidNode(std.ok** _Val, std.ok** _New_val) {
         int h = *(int*)_Val;
         *(int*)_Val = *(int*)_New_val;
         return (std.ok*)h;
     }
 
-    internal static unsafe void dsi(std.np** _Obj, std.np** h) {
+    internal static unsafe void ConstructListNodePointer(std.np** _Obj, std.np** h) {
         *(int*)_Obj = *(int*)h;
     }
 
-    internal static unsafe void dsk(std.ach* h) {
+    internal static unsafe void AllocateListNodeHolder(std.ach* h) {
         *(int*)((nint)h + 4) = 0;
-        *(int*)((nint)h + 4) = (int)dyj(12u);
+        *(int*)((nint)h + 4) = (int)AllocateBytes(12u);
     }
 
-    internal static unsafe std.ach* dsl(std.ach* h, std.xs* _Al_) {
+    internal static unsafe std.ach* InitListNodeHolder(std.ach* h, std.xs* _Al_) {
         *(int*)h = (int)_Al_;
         *(int*)((nint)h + 4) = 0;
         return h;
     }
 
-    internal static unsafe std.ok* dsm(std.wk* h) {
+    internal static unsafe std.ok* ReleaseGuidNodeHolder(std.wk* h) {
         int n = *(int*)((nint)h + 4);
         *(int*)((nint)h + 4) = 0;
         return (std.ok*)n;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dsn(std.jl* h, std.jl* _Right) {
+    internal static unsafe bool GuidListIteratorNotEqual(std.jl* h, std.jl* _Right) {
         return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dso(std.jl* h, std.jl* _Right) {
+    internal static unsafe bool GuidListIteratorEqual(std.jl* h, std.jl* _Right) {
         return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
     }
 
-    internal static unsafe _GUID* dsq(std.jl* h) {
+    internal static unsafe _GUID* GuidListIteratorValue(std.jl* h) {
         return (_GUID*)(*(int*)h + 8);
     }
 
-    internal static unsafe std.mi* dsr(std.mi* h) {
+    internal static unsafe std.mi* ConstructPointerList(std.mi* h) {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
-        dss(h);
+        AllocateListHead(h);
         return h;
     }
 
-    internal static unsafe std.np* dst(std.xs* h, uint _Count) {
+    internal static unsafe std.np* AllocateListNodes(std.xs* h, uint _Count) {
         if (_Count > 357913941u) {
-            dyu();
+            _Xlength_error();
         }
-        return (std.np*)dyj(_Count * 12u);
+        return (std.np*)AllocateBytes(_Count * 12u);
     }
 
-    internal static unsafe void dsu(std.xs* A_0, TEncoderCommand** _Ptr, TEncoderCommand** h) {
+    internal static unsafe void ConstructEncoderCommandPointer(std.xs* A_0, TEncoderCommand** _Ptr, TEncoderCommand** h) {
         *(int*)_Ptr = *(int*)h;
     }
 
-    internal static unsafe std.ok* dsv(std.ok** _Val, std.ok** _New_val) {
+    internal static unsafe std.ok* ExchangeGuidNodeAlt(std.ok** _Val, std.ok** _New_val) {
         int h = *(int*)_Val;
         *(int*)_Val = *(int*)_New_val;
         return (std.ok*)h;
     }
 
-    internal static unsafe void dsw(std.ok** _Obj, std.ok** h) {
+    internal static unsafe void ConstructGuidNodePointerAlt(std.ok** _Obj, std.ok** h) {
         *(int*)_Obj = *(int*)h;
     }
 
-    internal static unsafe uint dsx(uint* _Val, uint* _New_val) {
+    internal static unsafe uint ExchangeUInt(uint* _Val, uint* _New_val) {
         int h = *(int*)_Val;
         *(int*)_Val = *(int*)_New_val;
         return (uint)h;
     }
 
-    internal static unsafe std.ok** dsy(std.ok** _Arg) {
+    internal static unsafe std.ok** ForwardGuidNodePointer(std.ok** _Arg) {
         return _Arg;
     }
 
-    internal static unsafe std.np** dsz(std.np** _Val) {
+    internal static unsafe std.np** MoveListNodePointer(std.np** _Val) {
         return _Val;
     }
 
-    internal static unsafe std.np** dta(std.np** _Arg) {
+    internal static unsafe std.np** ForwardListNodePointer(std.np** _Arg) {
         return _Arg;
     }
 
-    internal static unsafe std.ok* dtb(std.ok** _Val, void** _New_val) {
+    internal static unsafe std.ok* ExchangeGuidNodeWithNull(std.ok** _Val, void** _New_val) {
         int h = *(int*)_Val;
         *(int*)_Val = *(int*)_New_val;
         return (std.ok*)h;
     }
 
-    internal static unsafe std.yw* dtc(std.yw* h, std._Zero_then_variadic_args_t A_0) {
+    internal static unsafe std.yw* ConstructEmptyPair(std.yw* h, std._Zero_then_variadic_args_t A_0) {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
         return h;
     }
 
-    internal static unsafe void dtd(std.np** _Obj, std.np** h) {
+    internal static unsafe void ConstructListNodePointerAlt(std.np** _Obj, std.np** h) {
         *(int*)_Obj = *(int*)h;
     }
 
-    internal static unsafe std.nq* dth(std.nq* h) {
+    internal static unsafe std.nq* InitializeNull(std.nq* h) {
         *(int*)h = 0;
         *(int*)((nint)h + 4) = 0;
         return h;
     }
 
-    internal static unsafe std.xs* dti(std.xs* h) {
+    internal static unsafe std.xs* GetListNodeAllocator(std.xs* h) {
         return h;
     }
 
-    internal static unsafe std.ok** dtj(std.ok** _Arg) {
+    internal static unsafe std.ok** ForwardGuidNodePointerAlt(std.ok** _Arg) {
         return _Arg;
     }
 
-    internal static unsafe std.np** dtk(std.np** _Arg) {
+    internal static unsafe std.np** ForwardListNodePointerAlt(std.np** _Arg) {
         return _Arg;
     }
 
-    internal static unsafe void dtp(TXmlConfig* h, [MarshalAs(UnmanagedType.U1)] bool fDirty) {
+    internal static unsafe void XmlConfigSetSecondDirty(TXmlConfig* h, [MarshalAs(UnmanagedType.U1)] bool fDirty) {
         *(bool*)((nint)h + 61) = fDirty;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dtq(TXmlConfig* h) {
+    internal static unsafe bool XmlConfigIsSecondDirty(TXmlConfig* h) {
         return *(byte*)((nint)h + 61) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dtr(TXmlConfig* h) {
+    internal static unsafe bool XmlConfigIsDirty(TXmlConfig* h) {
         return *(byte*)((nint)h + 60) != 0;
     }
 
-    internal static uint dts(uint _Count) {
+    internal static uint GetListNodeBytes(uint _Count) {
         if (_Count > 357913941u) {
-            dyu();
+            _Xlength_error();
         }
         return _Count * 12u;
     }
 
     [SpecialName]
-    internal static unsafe std.zl* dtt(std.zl* h, std.zl* A_0) {
+    internal static unsafe std.zl* __op_Assign(std.zl* h, std.zl* A_0) {
         return h;
     }
 
-    internal static uint dtu(uint _Count) {
+    internal static uint GetGuidNodeBytes(uint _Count) {
         if (_Count > 178956970u) {
-            dyu();
+            _Xlength_error();
         }
         return _Count * 24u;
     }
@@ -168,100 +168,100 @@ internal partial class Module1 {
         return _Where;
     }
 
-    internal static unsafe void dtw(TStringEx* strSource, [MarshalAs(UnmanagedType.U2)] char cTrim) {
-        fpy(strSource, cTrim);
-        fpz(strSource, cTrim);
+    internal static unsafe void Trim(TStringEx* strSource, [MarshalAs(UnmanagedType.U2)] char cTrim) {
+        TrimLeft(strSource, cTrim);
+        TrimRight(strSource, cTrim);
     }
 
-    internal static unsafe TStringEx* dtx(TEntityConfig* h) {
+    internal static unsafe TStringEx* EntityConfigGetString(TEntityConfig* h) {
         return (TStringEx*)((nint)h + 8);
     }
 
-    internal static unsafe TUnitLoginConfig* dtz(TUnitConfig* h) {
+    internal static unsafe TUnitLoginConfig* UnitConfigGetLoginConfig(TUnitConfig* h) {
         return (TUnitLoginConfig*)((nint)h + 1152);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dua(TUnitLoginConfig* h) {
+    internal static unsafe bool UnitLoginConfigGetFlagAt56(TUnitLoginConfig* h) {
         return *(byte*)((nint)h + 56) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dub(TUnitCaps* h) {
+    internal static unsafe bool UnitCapsHasCustomReboot(TUnitCaps* h) {
         return (byte)(*(byte*)((nint)h + 4) >> 5 & 1) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool duc(TUnitCaps* h) {
+    internal static unsafe bool UnitCapsHasFactoryReset(TUnitCaps* h) {
         return (byte)(*(byte*)((nint)h + 7) >> 3 & 1) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dud(TUnitNetworkConfig* h) {
+    internal static unsafe bool GetUseDhcp(TUnitNetworkConfig* h) {
         return *(byte*)((nint)h + 4) != 0;
     }
 
-    internal static unsafe uint due(TUnitNetworkConfig* h) {
+    internal static unsafe uint GetPrefixLength(TUnitNetworkConfig* h) {
         return (uint)(*(int*)((nint)h + 20));
     }
 
-    internal static unsafe TStringEx* duf(TUnitNetworkConfig* h) {
+    internal static unsafe TStringEx* UnitNetworkConfigGetStringAt72(TUnitNetworkConfig* h) {
         return (TStringEx*)((nint)h + 72);
     }
 
-    internal static unsafe TStringEx* dug(TUnitNetworkConfig* h) {
+    internal static unsafe TStringEx* UnitNetworkConfigGetStringAt48(TUnitNetworkConfig* h) {
         return (TStringEx*)((nint)h + 48);
     }
 
-    internal static unsafe TUnitNetworkConfig* duh(TUnitConfig* h) {
+    internal static unsafe TUnitNetworkConfig* UnitConfigGetNetworkConfig(TUnitConfig* h) {
         return (TUnitNetworkConfig*)((nint)h + 860);
     }
 
-    internal static unsafe TStringEx* dui(TUnitNetworkConfig* h) {
+    internal static unsafe TStringEx* UnitNetworkConfigGetStringAt24(TUnitNetworkConfig* h) {
         return (TStringEx*)((nint)h + 24);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool duj(TUnitCaps* h) {
+    internal static unsafe bool UnitCapsHasConfigurableVideoSettings(TUnitCaps* h) {
         return (byte)(*(byte*)((nint)h + 4) >> 2 & 1) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool duk(TUnitCaps* h) {
+    internal static unsafe bool UnitCapsHasConfigurableAudioSettings(TUnitCaps* h) {
         return (byte)(*(byte*)((nint)h + 4) >> 1 & 1) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dul(TUnitCaps* h) {
+    internal static unsafe bool UnitCapsSupportsVideo(TUnitCaps* h) {
         return (byte)(*(byte*)((nint)h + 4) >> 4 & 1) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dum(TUnitCaps* h) {
+    internal static unsafe bool UnitCapsSupportsAudio(TUnitCaps* h) {
         return (byte)(*(byte*)((nint)h + 4) >> 3 & 1) != 0;
     }
 
-    internal static unsafe TStringEx* dun(TUnitConfig* h) {
+    internal static unsafe TStringEx* UnitConfigGetStringAt1080(TUnitConfig* h) {
         return (TStringEx*)((nint)h + 1080);
     }
 
-    internal static unsafe TUnitCaps* duo(TUnitConfig* h) {
+    internal static unsafe TUnitCaps* UnitConfigGetCaps(TUnitConfig* h) {
         return (TUnitCaps*)((nint)h + 1288);
     }
 
-    internal static unsafe eEntityType dup(TEntityConfig* h) {
+    internal static unsafe eEntityType EntityConfigGetType(TEntityConfig* h) {
         return (eEntityType)(*(int*)((nint)h + 32));
     }
 
-    internal static unsafe std.zh* duq(std.zh* _Val) {
+    internal static unsafe std.zh* MoveWideString(std.zh* _Val) {
         return _Val;
     }
 
-    internal static unsafe void dur(std.ajo* _Left, std.ajo* _Right) {
+    internal static unsafe void PropagateAllocatorOnMoveAlt(std.ajo* _Left, std.ajo* _Right) {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dux(char* strSource) {
+    internal static unsafe bool IsNullOrEmptyAlt(char* strSource) {
         int h;
         if (strSource != null && *(ushort*)strSource != 0) {
             h = 0;
@@ -272,7 +272,7 @@ internal partial class Module1 {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool duy(TStringEx* strSource, char* szCompare) {
+    internal static unsafe bool EitherIsEmpty(TStringEx* strSource, char* szCompare) {
         int h = 1;
         if ((byte)(*(int*)((nint)strSource + 16) == 0 ? 1 : 0) == 0) {
             int n;
@@ -288,15 +288,15 @@ internal partial class Module1 {
         return (byte)h != 0;
     }
 
-    internal static unsafe char* duz(std.bi* h) {
+    internal static unsafe char* StringViewData(std.bi* h) {
         return (char*)(*(int*)h);
     }
 
-    internal static unsafe uint dva(std.bi* h) {
+    internal static unsafe uint StringViewSize(std.bi* h) {
         return (uint)(*(int*)((nint)h + 4));
     }
 
-    internal static unsafe uint dvc(char* _First) {
+    internal static unsafe uint WideStringLength(char* _First) {
         char* h = _First;
         if (*(short*)_First != 0) {
             do {
@@ -306,7 +306,7 @@ internal partial class Module1 {
         return (uint)(int)((nint)h - (nint)_First >> 1);
     }
 
-    internal static unsafe std.bi* dvd(std.bi* h, char* _Ntcts) {
+    internal static unsafe std.bi* ConstructStringView(std.bi* h, char* _Ntcts) {
         *(int*)h = (int)_Ntcts;
         char* n = _Ntcts;
         if (*(short*)_Ntcts != 0) {
@@ -318,15 +318,15 @@ internal partial class Module1 {
         return h;
     }
 
-    internal static unsafe std.bi* dvd(std.bi* h, char* _Cts, uint _Count) {
+    internal static unsafe std.bi* ConstructStringView(std.bi* h, char* _Cts, uint _Count) {
         *(int*)h = (int)_Cts;
         *(int*)((nint)h + 4) = (int)_Count;
         return h;
     }
 
-    internal static unsafe std.bi* dve(TStringEx* h, std.bi* n) {
+    internal static unsafe std.bi* ToStringView(TStringEx* h, std.bi* n) {
         char* t;
-        uint x = dvy(h);
+        uint x = StringExLength(h);
         t = (char*)h;
         int isLarge;
         if (8u > (uint)(*(int*)((nint)h + 20))) {
@@ -342,7 +342,7 @@ internal partial class Module1 {
         return n;
     }
 
-    internal static unsafe CHighTime._HighTimeFormat* dvg(CHighTime._HighTimeFormat* h, CHighTime._HighTimeFormat* htf) {
+    internal static unsafe CHighTime._HighTimeFormat* HighTimeFormatAssign(CHighTime._HighTimeFormat* h, CHighTime._HighTimeFormat* htf) {
         *(int*)h = *(int*)htf;
         *(int*)((nint)h + 4) = *(int*)((nint)htf + 4);
         *(int*)((nint)h + 8) = *(int*)((nint)htf + 8);
@@ -358,16 +358,16 @@ internal partial class Module1 {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dvj(std.zh* h) {
+    internal static unsafe bool WideStringIsEmpty(std.zh* h) {
         return (byte)(*(int*)((nint)h + 16) == 0 ? 1 : 0) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dvk(TStringEx* h) {
+    internal static unsafe bool StringExIsEmpty(TStringEx* h) {
         return (byte)(*(int*)((nint)h + 16) == 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe void dvl(std.zh* h, uint _Newsize) {
+    internal static unsafe void WideStringSetSize(std.zh* h, uint _Newsize) {
         char* n = (char*)h;
         int t;
         if (8u > (uint)(*(int*)((nint)h + 20))) {
@@ -394,7 +394,7 @@ internal partial class Module1 {
         return _S;
     }
 
-    internal static unsafe char* dvm(char* _First, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch) {
+    internal static unsafe char* FillWideChars(char* _First, uint _Count, [MarshalAs(UnmanagedType.U2)] char _Ch) {
         char* h;
         uint n = _Count;
         h = _First;
@@ -408,28 +408,28 @@ internal partial class Module1 {
         return _First;
     }
 
-    internal static unsafe void dvq(std.zh* h, uint _Newsize, [MarshalAs(UnmanagedType.U2)] char _Ch) {
+    internal static unsafe void WideStringResize(std.zh* h, uint _Newsize, [MarshalAs(UnmanagedType.U2)] char _Ch) {
         uint n = (uint)(*(int*)((nint)h + 16));
         if (_Newsize <= n) {
-            dvl(h, _Newsize);
+            WideStringSetSize(h, _Newsize);
         } else {
-            dvp(h, _Newsize - n, _Ch);
+            WideStringAppend(h, _Newsize - n, _Ch);
         }
     }
 
-    internal static unsafe uint dvr(std.zh* h) {
+    internal static unsafe uint WideStringSize(std.zh* h) {
         return (uint)(*(int*)((nint)h + 16));
     }
 
-    internal static unsafe uint dvs(TStringEx* h) {
+    internal static unsafe uint StringExSize(TStringEx* h) {
         return (uint)(*(int*)((nint)h + 16));
     }
 
-    internal static unsafe uint dvt(TStringEx* h) {
+    internal static unsafe uint StringExByteSize(TStringEx* h) {
         return (uint)(*(int*)((nint)h + 16) << 1);
     }
 
-    internal static unsafe char* dvu(std.zh* h) {
+    internal static unsafe char* WideStringData(std.zh* h) {
         char* n = (char*)h;
         int t;
         if (8u > (uint)(*(int*)((nint)h + 20))) {
@@ -443,7 +443,7 @@ internal partial class Module1 {
         return n;
     }
 
-    internal static unsafe char* dvv(TStringEx* h) {
+    internal static unsafe char* StringExCStr(TStringEx* h) {
         char* n = (char*)h;
         int t;
         if (8u > (uint)(*(int*)((nint)h + 20))) {
@@ -457,7 +457,7 @@ internal partial class Module1 {
         return n;
     }
 
-    internal static unsafe char* dvw(std.zh* h, uint _Off) {
+    internal static unsafe char* WideStringAt(std.zh* h, uint _Off) {
         char* n = (char*)h;
         int t;
         if (8u > (uint)(*(int*)((nint)h + 20))) {
@@ -471,10 +471,10 @@ internal partial class Module1 {
         return (char*)((int)(_Off * 2u) + (nint)n);
     }
 
-    internal static unsafe void dvx(TStringEx* rDst, char* szSrc, uint nSrcLength) {
+    internal static unsafe void StringExAppend(TStringEx* rDst, char* szSrc, uint nSrcLength) {
         if (szSrc != null && *(ushort*)szSrc != 0) {
             uint newLength;
-            uint oldLength = dvy(rDst);
+            uint oldLength = StringExLength(rDst);
             newLength = nSrcLength + oldLength + 1u;
             char* terminatorBuffer, copyBuffer;
             uint currentSize;
@@ -482,9 +482,9 @@ internal partial class Module1 {
             if (size < newLength) {
                 currentSize = size;
                 if (newLength <= currentSize) {
-                    dvl((std.zh*)rDst, newLength);
+                    WideStringSetSize((std.zh*)rDst, newLength);
                 } else {
-                    dvp((std.zh*)rDst, newLength - currentSize, '\0');
+                    WideStringAppend((std.zh*)rDst, newLength - currentSize, '\0');
                 }
             }
             uint bytesAvailable = (uint)(*(int*)((nint)rDst + 16)) - oldLength << 1;
@@ -498,7 +498,7 @@ internal partial class Module1 {
             if ((byte)isLargeCopy != 0) {
                 copyBuffer = (char*)(*(int*)rDst);
             }
-            dwa((void*)((int)(oldLength * 2u) + (nint)copyBuffer), bytesAvailable, (void*)szSrc, nSrcLength << 1);
+            memcpy_s((void*)((int)(oldLength * 2u) + (nint)copyBuffer), bytesAvailable, (void*)szSrc, nSrcLength << 1);
             terminatorBuffer = (char*)rDst;
             int isLargeTerminator;
             if (8u > (uint)(*(int*)((nint)rDst + 20))) {
@@ -513,7 +513,7 @@ internal partial class Module1 {
         }
     }
 
-    internal static unsafe uint dvy(TStringEx* h) {
+    internal static unsafe uint StringExLength(TStringEx* h) {
         char* n;
         char* t = (char*)h;
         int x;
@@ -534,7 +534,7 @@ internal partial class Module1 {
         return (uint)(int)((nint)n - (nint)t >> 1);
     }
 
-    internal static unsafe char* fyr(TStringEx* h) {
+    internal static unsafe char* StringExBuffer(TStringEx* h) {
         char* n = (char*)h;
         int t;
         if (8u > (uint)(*(int*)((nint)h + 20))) {
@@ -548,10 +548,10 @@ internal partial class Module1 {
         return n;
     }
 
-    internal static unsafe void dvx(TStringEx* rDst, TStringEx* rSrc) {
+    internal static unsafe void StringExAppend(TStringEx* rDst, TStringEx* rSrc) {
         if ((byte)(*(int*)((nint)rSrc + 16) == 0 ? 1 : 0) == 0) {
             char* h;
-            uint n = dvy(rSrc);
+            uint n = StringExLength(rSrc);
             h = (char*)rSrc;
             int t;
             if (8u > (uint)(*(int*)((nint)rSrc + 20))) {
@@ -562,17 +562,17 @@ internal partial class Module1 {
             if ((byte)t != 0) {
                 h = (char*)(*(int*)rSrc);
             }
-            dvx(rDst, h, n);
+            StringExAppend(rDst, h, n);
         }
     }
 
-    internal static unsafe TStringEx* dvz(TStringEx* h, TStringEx* rOther) {
-        dvx(h, rOther);
+    internal static unsafe TStringEx* StringExAddAssign(TStringEx* h, TStringEx* rOther) {
+        StringExAppend(h, rOther);
         return h;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dwb(TXmlConfigData* h, uint* rdwData) {
+    internal static unsafe bool XmlConfigDataTryGetValue(TXmlConfigData* h, uint* rdwData) {
         bool n = (byte)(2 == *(int*)((nint)h + 16) ? 1 : 0) != 0;
         if (n) {
             *(int*)rdwData = *(int*)((nint)h + 8);
@@ -581,7 +581,7 @@ internal partial class Module1 {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dwb(TXmlConfigData* h, double* rdData) {
+    internal static unsafe bool XmlConfigDataTryGetValue(TXmlConfigData* h, double* rdData) {
         bool n = (byte)(6 == *(int*)((nint)h + 16) ? 1 : 0) != 0;
         if (n) {
             *rdData = *(double*)((nint)h + 8);
@@ -589,44 +589,44 @@ internal partial class Module1 {
         return n;
     }
 
-    internal static unsafe std.ajo* dwd(std.ajo* h, std.ajo* _Al) {
+    internal static unsafe std.ajo* CopyAllocator(std.ajo* h, std.ajo* _Al) {
         return h;
     }
 
-    internal static unsafe std._Fake_proxy_ptr_impl* dwe(std._Fake_proxy_ptr_impl* h, std._Fake_allocator* A_0, std._Container_base0* A_1) {
+    internal static unsafe std._Fake_proxy_ptr_impl* ConstructFakeProxy(std._Fake_proxy_ptr_impl* h, std._Fake_allocator* A_0, std._Container_base0* A_1) {
         return h;
     }
 
-    internal static unsafe void dwg(std._Fake_proxy_ptr_impl* h) {
+    internal static unsafe void ReleaseFakeProxy(std._Fake_proxy_ptr_impl* h) {
     }
 
-    internal static unsafe void dwj(TXmlConfig* h, [MarshalAs(UnmanagedType.U1)] bool fDirty) {
+    internal static unsafe void XmlConfigSetDirty(TXmlConfig* h, [MarshalAs(UnmanagedType.U1)] bool fDirty) {
         *(bool*)((nint)h + 60) = fDirty;
     }
 
-    internal static unsafe std.ajo* dwk(std.ajo* _Arg) {
+    internal static unsafe std.ajo* ForwardWideAllocator(std.ajo* _Arg) {
         return _Arg;
     }
 
-    internal static unsafe std.ajo* dwm(std.ajo* _Arg) {
+    internal static unsafe std.ajo* ForwardWideAllocatorAlt(std.ajo* _Arg) {
         return _Arg;
     }
 
-    internal static unsafe std.akr* dwn(std.akr* _Val) {
+    internal static unsafe std.akr* MoveWideStringValue(std.akr* _Val) {
         return _Val;
     }
 
-    internal static unsafe std.akr* dwo(std.akr* _Val) {
+    internal static unsafe std.akr* MoveWideStringValueAlt(std.akr* _Val) {
         return _Val;
     }
 
-    internal static unsafe TStringEx* fyt(TStringEx* h, TStringEx* rvrOther) {
-        fys((std.zh*)h, (std.zh*)rvrOther);
+    internal static unsafe TStringEx* StringExMoveAssign(TStringEx* h, TStringEx* rvrOther) {
+        WideStringMoveAssign((std.zh*)h, (std.zh*)rvrOther);
         return h;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dwb(TXmlConfigData* h, int* rnData) {
+    internal static unsafe bool XmlConfigDataTryGetValue(TXmlConfigData* h, int* rnData) {
         bool n = (byte)(1 == *(int*)((nint)h + 16) ? 1 : 0) != 0;
         if (n) {
             *rnData = *(int*)((nint)h + 8);
@@ -634,40 +634,40 @@ internal partial class Module1 {
         return n;
     }
 
-    internal static unsafe uint dws(TBitArray* h) {
+    internal static unsafe uint BitArrayGetValueAt8(TBitArray* h) {
         return (uint)(*(int*)((nint)h + 8));
     }
 
-    internal static unsafe byte* dwt(TBitArray* h) {
+    internal static unsafe byte* BitArrayGetData(TBitArray* h) {
         return (byte*)(*(int*)((nint)h + 4));
     }
 
-    internal static unsafe uint dwu(TBitArray* h) {
+    internal static unsafe uint BitArrayGetValueAt12(TBitArray* h) {
         return (uint)(*(int*)((nint)h + 12));
     }
 
-    internal static unsafe std.ajo* dwv(std.ajo* h) {
+    internal static unsafe std.ajo* GetWideAllocator(std.ajo* h) {
         return h;
     }
 
-    internal static unsafe std.akr._Bxty* dww(std.akr._Bxty* h) {
+    internal static unsafe std.akr._Bxty* AddressOfBuffer(std.akr._Bxty* h) {
         return h;
     }
 
-    internal static unsafe void dwz(std._Container_base0* h, std._Fake_allocator* A_0) {
+    internal static unsafe void AllocateProxy(std._Container_base0* h, std._Fake_allocator* A_0) {
     }
 
-    internal static unsafe void dxa(std.zh* h) {
+    internal static unsafe void WideStringTidyInit(std.zh* h) {
         *(int*)((nint)h + 16) = 0;
         *(int*)((nint)h + 20) = 7;
         *(short*)h = 0;
     }
 
-    internal static unsafe void dxb(std._Iterator_base0* h, void* A_0) {
+    internal static unsafe void _Adopt(std._Iterator_base0* h, void* A_0) {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dwb(TXmlConfigData* h, bool* rfData) {
+    internal static unsafe bool XmlConfigDataTryGetValue(TXmlConfigData* h, bool* rfData) {
         bool n = (byte)(4 == *(int*)((nint)h + 16) ? 1 : 0) != 0;
         if (n) {
             *(byte*)rfData = *(byte*)((nint)h + 8);
@@ -675,65 +675,65 @@ internal partial class Module1 {
         return n;
     }
 
-    internal static eConnectionType dxc(eConnectionType rhs) {
+    internal static eConnectionType ConnectionTypeComplement(eConnectionType rhs) {
         return (eConnectionType)(uint)~(int)(uint)rhs;
     }
 
-    internal static eConnectionType dxd(eConnectionType lhs, eConnectionType rhs) {
+    internal static eConnectionType ConnectionTypeAnd(eConnectionType lhs, eConnectionType rhs) {
         return lhs & rhs;
     }
 
-    internal static unsafe std.xv* fyo(std.za* h) {
+    internal static unsafe std.xv* GetGuidListAllocator(std.za* h) {
         return (std.xv*)h;
     }
 
-    internal static unsafe std.xv* fym(std.ms* h) {
+    internal static unsafe std.xv* GetGuidListAllocator(std.ms* h) {
         return (std.xv*)h;
     }
 
-    internal static unsafe void dxe(std.xv* A_0, _GUID* _Ptr) {
+    internal static unsafe void DestroyGuid(std.xv* A_0, _GUID* _Ptr) {
     }
 
-    internal static unsafe _GUID* dxf(_GUID* _Val) {
+    internal static unsafe _GUID* AddressOfGuid(_GUID* _Val) {
         return _Val;
     }
 
-    internal static unsafe void dxg(std.xv* _Al, std.ok* _Ptr) {
-        dxi((std.ok**)_Ptr);
-        dxi((std.ok**)((nint)_Ptr + 4));
-        ebe((void*)_Ptr, 24u);
+    internal static unsafe void FreeGuidNode(std.xv* _Al, std.ok* _Ptr) {
+        DestroyGuidNodePointer((std.ok**)_Ptr);
+        DestroyGuidNodePointer((std.ok**)((nint)_Ptr + 4));
+        DeallocateBytes((void*)_Ptr, 24u);
     }
 
-    internal static unsafe void dxi(std.ok** _Obj) {
+    internal static unsafe void DestroyGuidNodePointer(std.ok** _Obj) {
     }
 
-    internal static unsafe void dxj(std.xv* A_0, std.ok* _Ptr, uint _Count) {
-        ebe((void*)_Ptr, _Count * 24u);
+    internal static unsafe void DeallocateGuidNodes(std.xv* A_0, std.ok* _Ptr, uint _Count) {
+        DeallocateBytes((void*)_Ptr, _Count * 24u);
     }
 
-    internal static unsafe void dxk(std.xv* _Al, std.ok* _Ptr) {
-        dxi((std.ok**)_Ptr);
-        dxi((std.ok**)((nint)_Ptr + 4));
-        ebe((void*)_Ptr, 24u);
+    internal static unsafe void FreeGuidNodeAlt(std.xv* _Al, std.ok* _Ptr) {
+        DestroyGuidNodePointer((std.ok**)_Ptr);
+        DestroyGuidNodePointer((std.ok**)((nint)_Ptr + 4));
+        DeallocateBytes((void*)_Ptr, 24u);
     }
 
-    internal static unsafe void dxl(std.ms* h) {
-        dxh((std.xv*)h, (std.ok*)(*(int*)h));
+    internal static unsafe void TidyGuidList(std.ms* h) {
+        FreeNonHeadNodes((std.xv*)h, (std.ok*)(*(int*)h));
         std.ok* n = (std.ok*)(*(int*)h);
-        dxi((std.ok**)n);
-        dxi((std.ok**)((nint)n + 4));
-        ebe((void*)n, 24u);
+        DestroyGuidNodePointer((std.ok**)n);
+        DestroyGuidNodePointer((std.ok**)((nint)n + 4));
+        DeallocateBytes((void*)n, 24u);
     }
 
-    internal static unsafe void dxm(std.ms* h) {
-        dxl(h);
+    internal static unsafe void DestroyGuidList(std.ms* h) {
+        TidyGuidList(h);
     }
 
-    internal static unsafe uint dxo(TSerializable* h) {
+    internal static unsafe uint SerializableGetValueAt4(TSerializable* h) {
         return (uint)(*(int*)((nint)h + 4));
     }
 
-    internal static unsafe char* dxr(std.zh* h) {
+    internal static unsafe char* WideStringCStr(std.zh* h) {
         char* n = (char*)h;
         int t;
         if (8u > (uint)(*(int*)((nint)h + 20))) {
@@ -747,7 +747,7 @@ internal partial class Module1 {
         return n;
     }
 
-    internal static unsafe char* dxs(TStringEx* h) {
+    internal static unsafe char* StringExData(TStringEx* h) {
         char* n = (char*)h;
         int t;
         if (8u > (uint)(*(int*)((nint)h + 20))) {
@@ -762,7 +762,7 @@ internal partial class Module1 {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dxt(TStringEx* h, TStringEx* rOther) {
+    internal static unsafe bool StringExEquals(TStringEx* h, TStringEx* rOther) {
         char* n = (char*)rOther;
         int t;
         if (8u > (uint)(*(int*)((nint)rOther + 20))) {
@@ -773,17 +773,17 @@ internal partial class Module1 {
         if ((byte)t != 0) {
             n = (char*)(*(int*)rOther);
         }
-        return dxt(h, n);
+        return StringExEquals(h, n);
     }
 
-    internal static unsafe std.zh* dxu(std.zh* _Val) {
+    internal static unsafe std.zh* MoveWideStringAlt(std.zh* _Val) {
         return _Val;
     }
 
-    internal static unsafe void dxv(std.ajo* _Left, std.ajo* _Right) {
+    internal static unsafe void PropagateAllocatorOnMove(std.ajo* _Left, std.ajo* _Right) {
     }
 
-    internal static unsafe char* dxw(std.akr* h) {
+    internal static unsafe char* WideStringValueData(std.akr* h) {
         char* n = (char*)h;
         int t;
         if (8u > (uint)(*(int*)((nint)h + 20))) {
@@ -801,23 +801,23 @@ internal partial class Module1 {
         return (char*)memmove((void*)_S1, (void*)_S2, _N << 1);
     }
 
-    internal static unsafe char* dxx(char* _First1, char* _First2, uint _Count) {
+    internal static unsafe char* MoveWideChars(char* _First1, char* _First2, uint _Count) {
         return (char*)memmove((void*)_First1, (void*)_First2, _Count << 1);
     }
 
-    internal static unsafe uint dya(std.ajo* A_0) {
+    internal static unsafe uint GetWideAllocatorMaxSize(std.ajo* A_0) {
         return 2147483647u;
     }
 
-    internal static unsafe std.ajo* dyb(std.akq* h) {
+    internal static unsafe std.ajo* GetWideAllocatorFromValueAlt(std.akq* h) {
         return (std.ajo*)h;
     }
 
-    internal static unsafe std.ajo* dyc(std.zh* h) {
+    internal static unsafe std.ajo* GetWideAllocatorFromStringAlt(std.zh* h) {
         return (std.ajo*)h;
     }
 
-    internal static unsafe uint* dyd(uint* _Left, uint* _Right) {
+    internal static unsafe uint* Max(uint* _Left, uint* _Right) {
         uint* h;
         if ((uint)(*(int*)_Left) >= (uint)(*(int*)_Right)) {
             h = _Left;
@@ -827,7 +827,7 @@ internal partial class Module1 {
         return h;
     }
 
-    internal static unsafe uint* dye(uint* _Left, uint* _Right) {
+    internal static unsafe uint* Min(uint* _Left, uint* _Right) {
         uint* h;
         if ((uint)(*(int*)_Right) >= (uint)(*(int*)_Left)) {
             h = _Left;
@@ -837,20 +837,20 @@ internal partial class Module1 {
         return h;
     }
 
-    internal static int dyf() {
+    internal static int IntMaxValue() {
         return int.MaxValue;
     }
 
-    internal static unsafe uint dyg(std.zh* h) {
+    internal static unsafe uint WideStringMaxSize(std.zh* h) {
         return 2147483646u;
     }
 
-    internal static unsafe void* dyh(uint _Bytes) {
+    internal static unsafe void* AllocateAlignedBytes(uint _Bytes) {
         uint h, n;
         void* t;
         uint x = _Bytes + 35u;
         if (x <= _Bytes) {
-            dyu();
+            _Xlength_error();
         }
         h = (uint)@new(x);
         if (h != 0u) {
@@ -863,13 +863,13 @@ internal partial class Module1 {
         return null;
     }
 
-    internal static unsafe void* dyi(uint _Bytes) {
+    internal static unsafe void* DefaultAllocateBytes(uint _Bytes) {
         return @new(_Bytes);
     }
 
-    internal static unsafe void* dyj(uint _Bytes) {
+    internal static unsafe void* AllocateBytes(uint _Bytes) {
         if (_Bytes >= 4096u) {
-            return dyh(_Bytes);
+            return AllocateAlignedBytes(_Bytes);
         }
         if (_Bytes != 0u) {
             return @new(_Bytes);
@@ -877,41 +877,41 @@ internal partial class Module1 {
         return null;
     }
 
-    internal static uint dyv(uint _Count) {
+    internal static uint GetWideCharBytes(uint _Count) {
         if (_Count > 2147483647u) {
-            dyu();
+            _Xlength_error();
         }
         return _Count << 1;
     }
 
-    internal static unsafe char* dyw(std.ajo* h, uint _Count) {
+    internal static unsafe char* AllocateWideChars(std.ajo* h, uint _Count) {
         if (_Count > 2147483647u) {
-            dyu();
+            _Xlength_error();
         }
-        return (char*)dyj(_Count << 1);
+        return (char*)AllocateBytes(_Count << 1);
     }
 
     internal static unsafe void* @new(uint _Size, void* _Where) {
         return _Where;
     }
 
-    internal static unsafe char** dyz(char** _Val) {
+    internal static unsafe char** MoveCharPointer(char** _Val) {
         return _Val;
     }
 
-    internal static unsafe char** dza(char** _Arg) {
+    internal static unsafe char** ForwardCharPointer(char** _Arg) {
         return _Arg;
     }
 
-    internal static unsafe void dzb(char** _Obj, char** h) {
+    internal static unsafe void ConstructCharPointer(char** _Obj, char** h) {
         *(int*)_Obj = *(int*)h;
     }
 
-    internal static unsafe char* dze(char* _Ptr) {
+    internal static unsafe char* Unfancy(char* _Ptr) {
         return _Ptr;
     }
 
-    internal static unsafe char* fyu(std.akr* h) {
+    internal static unsafe char* WideStringValueCStr(std.akr* h) {
         char* n = (char*)h;
         int t;
         if (8u > (uint)(*(int*)((nint)h + 20))) {
@@ -925,8 +925,8 @@ internal partial class Module1 {
         return n;
     }
 
-    internal static unsafe void dzf(std.zh* h, std.zh* _Right, std.bv A_2) {
-        dxv((std.ajo*)h, (std.ajo*)_Right);
+    internal static unsafe void WideStringCopyAssign(std.zh* h, std.zh* _Right, std.bv A_2) {
+        PropagateAllocatorOnMove((std.ajo*)h, (std.ajo*)_Right);
         char* n;
         uint t = (uint)(*(int*)((nint)_Right + 16));
         n = (char*)_Right;
@@ -939,18 +939,18 @@ internal partial class Module1 {
         if ((byte)x != 0) {
             n = (char*)(*(int*)_Right);
         }
-        dzd(h, n, t);
+        WideStringAssign(h, n, t);
     }
 
-    internal static unsafe void dzg(std.alf* h, std.ale* _Ptr) {
+    internal static unsafe void DeallocateFunctionImpl(std.alf* h, std.ale* _Ptr) {
         delete((void*)_Ptr, 4u);
     }
 
-    internal static unsafe std.alf* dzh(std.alg* h) {
+    internal static unsafe std.alf* GetFunctionAllocator(std.alg* h) {
         return (std.alf*)h;
     }
 
-    internal static unsafe void dzi(std.alh* h) {
+    internal static unsafe void DestroyFunctionHolder(std.alh* h) {
         uint n = (uint)(*(int*)h);
         if (n != 0u) {
             delete((void*)n, 4u);
@@ -958,49 +958,49 @@ internal partial class Module1 {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dzj(std.ali* h) {
+    internal static unsafe bool FunctionIsEmpty(std.ali* h) {
         return (byte)(*(int*)((nint)h + 36) == 0 ? 1 : 0) != 0;
     }
 
-    internal static unsafe std.alj* dzk(std.ali* h) {
+    internal static unsafe std.alj* FunctionGetImpl(std.ali* h) {
         return (std.alj*)(*(int*)((nint)h + 36));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dzl(std.ali* h) {
+    internal static unsafe bool FunctionIsLocal(std.ali* h) {
         return (byte)(*(int*)((nint)h + 36) == (nint)h ? 1 : 0) != 0;
     }
 
-    internal static unsafe void dzm(std.ali* h, std.alj* _Ptr) {
+    internal static unsafe void FunctionSetImpl(std.ali* h, std.alj* _Ptr) {
         *(int*)((nint)h + 36) = (int)_Ptr;
     }
 
-    internal static unsafe void dzo(std.ali* h) {
-        dzn(h);
+    internal static unsafe void DestroyFunction(std.ali* h) {
+        TidyFunction(h);
     }
 
-    internal static unsafe void dzp(std.alk* h) {
-        dzn((std.ali*)h);
+    internal static unsafe void DestroyFunctionWrapper(std.alk* h) {
+        TidyFunction((std.ali*)h);
     }
 
-    internal static unsafe int dzq(TStringEx** _Source) {
+    internal static unsafe int AtomicLoadPointer(TStringEx** _Source) {
         return *(int*)_Source;
     }
 
-    internal static unsafe int* dzr(std.all* _Source) {
+    internal static unsafe int* AtomicAddressOf(std.all* _Source) {
         return (int*)_Source;
     }
 
-    internal static unsafe std.ale* dzt(std.alh* h) {
+    internal static unsafe std.ale* GetFunctionHolderPointer(std.alh* h) {
         return (std.ale*)(*(int*)h);
     }
 
-    internal static unsafe void dzu(std.akr._Bxty* A_0) {
+    internal static unsafe void DestroyWideBuffer(std.akr._Bxty* A_0) {
     }
 
-    internal static unsafe void dzv(std.akr* A_0) {
+    internal static unsafe void DestroyWideStringValue(std.akr* A_0) {
     }
 
-    internal static unsafe void dzw(std.akq* A_0) {
+    internal static unsafe void DestroyWideStringPair(std.akq* A_0) {
     }
 }

@@ -296,7 +296,7 @@ internal partial class Module1
             uint _Src = (uint)((*(int*)obj));
             if (_Src != 0u)
             {
-                fro(_Src);
+                free(_Src);
             }
         }
         *(int*)obj = 0;
@@ -310,7 +310,7 @@ internal partial class Module1
             uint _Src = (uint)((*(int*)obj));
             if (_Src != 0u)
             {
-                fro(_Src);
+                free(_Src);
             }
         }
         *(int*)obj = 0;
@@ -324,7 +324,7 @@ internal partial class Module1
             uint _Src = (uint)((*(int*)obj));
             if (_Src != 0u)
             {
-                fro(_Src);
+                free(_Src);
             }
         }
         *(int*)obj = (int)pnArray;
@@ -370,10 +370,10 @@ internal partial class Module1
             {
                 _Count3 = uint.MaxValue;
             }
-            _Ptr = frn(_Count3);
+            _Ptr = malloc(_Count3);
             *(int*)obj = (int)_Ptr;
             _Count = (uint)((*(int*)((nint)obj + 4) * 4));
-            dwa(_Ptr, _Count, *(int*)rCopy, _Count);
+            memcpy_s(_Ptr, _Count, *(int*)rCopy, _Count);
         }
         else
         {
@@ -437,7 +437,7 @@ internal partial class Module1
 
     internal static unsafe uint VideoStreamStaticConfigGetDeviceValue(TVideoStreamStaticConfig* obj)
     {
-        return (uint)(frm((TVideoDeviceConfig*)((nint)obj + 24)));
+        return (uint)(VideoDeviceConfigGetDataFormatCount((TVideoDeviceConfig*)((nint)obj + 24)));
     }
 
     internal static unsafe eConnectionType VideoStreamStaticConfigGetConnectionType(TVideoStreamStaticConfig* obj)
@@ -487,7 +487,7 @@ internal partial class Module1
         {
             pwzParam = (char*)(*(int*)strParam);
         }
-        return dvb((TStringEx*)((nint)obj + 4), pwzParam) == 0;
+        return StringExCompare((TStringEx*)((nint)obj + 4), pwzParam) == 0;
     }
 
     internal static unsafe TVideoStreamStaticConfigList* HardVideoEncoderConfigGetStaticConfigs(THardVideoEncoderConfig* obj)
@@ -503,7 +503,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HardVideoEncoderConfigDeviceValueIsZero(THardVideoEncoderConfig* obj)
     {
-        return ((byte)(((frg((TVideoDeviceConfig*)((nint)obj + 936))) == 0 ? (byte)1 : (byte)0)) != 0);
+        return ((byte)(((VideoDeviceConfigGetDataFormatCount((TVideoDeviceConfig*)((nint)obj + 936))) == 0 ? (byte)1 : (byte)0)) != 0);
     }
 
     internal static unsafe void BitRateDestroy(TBitRate* obj)
@@ -725,7 +725,7 @@ internal partial class Module1
         {
             text = (char*)(*(int*)Parameter);
         }
-        return dxt((TStringEx*)name, text);
+        return StringExEquals((TStringEx*)name, text);
     }
 
     internal static unsafe std.ng* Forward(std.ng* _Val)
@@ -755,7 +755,7 @@ internal partial class Module1
 
     internal static unsafe void EncoderCommandDestroy(TEncoderCommand* obj)
     {
-        fpu((TXmlConfig*)obj);
+        CleanAttributeList((TXmlConfig*)obj);
     }
 
     internal static unsafe uint EncoderCommandListGetSize(std.mi* obj)
@@ -779,7 +779,7 @@ internal partial class Module1
         uint _Count = (uint)((*(int*)((nint)h + 4)));
         if (_Count != 0u)
         {
-            ebe(_Count, 24u);
+            DeallocateBytes(_Count, 24u);
         }
     }
 
@@ -794,11 +794,11 @@ internal partial class Module1
 
     internal static unsafe void EncoderCommandListFreeHead(std.mi* obj)
     {
-        dqz((std.xs*)obj, *(int*)obj);
+        FreeNonHeadNodes((std.xs*)obj, *(int*)obj);
         std.np* head = (std.np*)(*(int*)obj);
         DestroyNodePointer((std.np**)head);
         DestroyNodePointer((std.np**)((nint)head + 4));
-        ebe((void*)head, 12u);
+        DeallocateBytes((void*)head, 12u);
     }
 
     internal static unsafe std.np* EncoderCommandListErase(std.mi* h, std.np* _First, std.np* _Last)
@@ -818,7 +818,7 @@ internal partial class Module1
             _Nextnode = (std.np*)(*(int*)_First);
             DestroyNodePointer((std.np**)_First);
             DestroyNodePointer((std.np**)((nint)_First + 4));
-            ebe((void*)_First, 12u);
+            DeallocateBytes((void*)_First, 12u);
             _First = _Nextnode;
             _Num++;
         }
@@ -865,7 +865,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateElements(std.xv* h, std.ok* _Ptr, uint _Count)
     {
-        ebe((void*)_Ptr, _Count * 24u);
+        DeallocateBytes((void*)_Ptr, _Count * 24u);
     }
 
     internal static unsafe _GUID* Forward(_GUID* _Arg)
@@ -886,7 +886,7 @@ internal partial class Module1
     {
         DestroyNodePointer((std.np**)_Ptr);
         DestroyNodePointer((std.np**)((nint)_Ptr + 4));
-        ebe((void*)_Ptr, 12u);
+        DeallocateBytes((void*)_Ptr, 12u);
     }
 
     internal static unsafe std.nq* Move(std.nq* _Val)
@@ -905,7 +905,7 @@ internal partial class Module1
     {
         DestroyNodePointer((std.np**)_Ptr);
         DestroyNodePointer((std.np**)((nint)_Ptr + 4));
-        ebe((void*)_Ptr, 12u);
+        DeallocateBytes((void*)_Ptr, 12u);
     }
 
     internal static unsafe std.zr* TreeProxyHolderInit(std.zr* h, std.xv* _Al_)
@@ -920,14 +920,14 @@ internal partial class Module1
         uint _Count = (uint)((*(int*)((nint)h + 4)));
         if (_Count != 0u)
         {
-            ebe(_Count, 12u);
+            DeallocateBytes(_Count, 12u);
         }
     }
 
     internal static unsafe void AllocateVectorProxy(std.wk* h)
     {
         *(int*)((nint)h + 4) = 0;
-        *(int*)((nint)h + 4) = (int)dyj(24u);
+        *(int*)((nint)h + 4) = (int)AllocateBytes(24u);
     }
 
     internal static unsafe std.wk* VectorProxyHolderInit(std.wk* h, std.xv* _Al_)
@@ -944,7 +944,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocateNodes(std.xs* allocator, std.np* _Ptr, uint _Count)
     {
-        ebe((void*)_Ptr, _Count * 12u);
+        DeallocateBytes((void*)_Ptr, _Count * 12u);
     }
 
     internal static unsafe std.ol* ResetListPair(std.ol* h)
@@ -959,7 +959,7 @@ internal partial class Module1
         uint _Count = (uint)((*(int*)((nint)h + 4)));
         if (_Count != 0u)
         {
-            ebe(_Count, 12u);
+            DeallocateBytes(_Count, 12u);
         }
     }
 
@@ -977,9 +977,9 @@ internal partial class Module1
     {
         if (_Count > 178956970u)
         {
-            dyu();
+            _Xlength_error();
         }
-        return (std.ok*)dyj(_Count * 24u);
+        return (std.ok*)AllocateBytes(_Count * 24u);
     }
 
     internal static unsafe std.xs* CompressedPairGetNodeAllocator(std.yw* obj)
@@ -989,7 +989,7 @@ internal partial class Module1
 
     internal static unsafe void ReleaseNodes(std.xs* h, std.np* _Ptr, uint _Count)
     {
-        ebe((void*)_Ptr, _Count * 12u);
+        DeallocateBytes((void*)_Ptr, _Count * 12u);
     }
 
     internal static unsafe std.ok** Move(std.ok** _Val)

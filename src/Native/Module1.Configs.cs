@@ -23,27 +23,27 @@ internal partial class Module1
     internal static unsafe void _SetConfigAttribute(TXmlConfig* h, int nAttribute, int nValue)
     {
         SetData(GetConfigAttribute(h, nAttribute), nValue);
-        dwj(h, true);
+        XmlConfigSetDirty(h, true);
     }
 
     internal static unsafe void _SetConfigAttribute(TXmlConfig* h, int nAttribute, uint dwValue)
     {
         SetData(GetConfigAttribute(h, nAttribute), dwValue);
-        dwj(h, true);
+        XmlConfigSetDirty(h, true);
     }
 
     internal static unsafe void _SetConfigAttribute(TXmlConfig* h, int nAttribute, [MarshalAs(UnmanagedType.U1)] bool fValue)
     {
         SetData(GetConfigAttribute(h, nAttribute), fValue);
-        dwj(h, true);
+        XmlConfigSetDirty(h, true);
     }
 
-    internal static unsafe void eqh(TXmlConfig* h, int nAttribute, int nValue)
+    internal static unsafe void SetConfigAttribute(TXmlConfig* h, int nAttribute, int nValue)
     {
         _SetConfigAttribute(h, nAttribute, nValue);
     }
 
-    internal static unsafe void eqh(TXmlConfig* h, int nAttribute, [MarshalAs(UnmanagedType.U1)] bool fValue)
+    internal static unsafe void SetConfigAttribute(TXmlConfig* h, int nAttribute, [MarshalAs(UnmanagedType.U1)] bool fValue)
     {
         _SetConfigAttribute(h, nAttribute, fValue);
     }
@@ -68,11 +68,6 @@ internal partial class Module1
         *(nint*)((byte*)h + 48) = 0;
     }
 
-    // ~TXmlConfig
-    internal static unsafe void fpu(TXmlConfig* h)
-    {
-        CleanAttributeList(h);
-    }
 
     internal static unsafe void AssignAnalyticsConfig(TMotionDetectionAnalyticsConfig* h, TMotionDetectionAnalyticsConfig* rOther)
     {
@@ -100,7 +95,7 @@ internal partial class Module1
         for (int offset = 24; offset < 96; offset += 24)
         {
             std.zh* source = (std.zh*)((byte*)_Src + offset);
-            dzd((std.zh*)((byte*)_Dest + offset), WideStringBuffer(source), *(uint*)((byte*)source + 16));
+            WideStringAssign((std.zh*)((byte*)_Dest + offset), WideStringBuffer(source), *(uint*)((byte*)source + 16));
         }
     }
 
@@ -109,12 +104,12 @@ internal partial class Module1
         *h = *rOther;
     }
 
-    internal static unsafe void fvb(TGuid* h, TGuid* rOther)
+    internal static unsafe void AssignGuid(TGuid* h, TGuid* rOther)
     {
         *h = *rOther;
     }
 
-    internal static unsafe TFailOverApp* fxa(TFailOverApp* h, TFailOverApp* rOther)
+    internal static unsafe TFailOverApp* CopyFailOverApp(TFailOverApp* h, TFailOverApp* rOther)
     {
         *h = *rOther;
         return h;
@@ -154,83 +149,70 @@ internal partial class Module1
         return ObjectType == 1u;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool fva(TEntityConfig* h, uint ObjectType, TEntityConfig** pConfigObject)
-    {
-        return GetBaseConfigObject(h, ObjectType, pConfigObject);
-    }
 
     // The number of data formats of the video device
-    internal static unsafe uint frm(TVideoDeviceConfig* h)
+    internal static unsafe uint VideoDeviceConfigGetDataFormatCount(TVideoDeviceConfig* h)
     {
         return ListGetSize((std.ma*)VideoDataFormatGetList(VideoDeviceConfigGetDataFormat(h)));
     }
 
-    internal static unsafe uint frg(TVideoDeviceConfig* h)
-    {
-        return frm(h);
-    }
 
     // ~TDiagnosticListener: stops its diagnostic server
-    internal static unsafe void ftu(TDiagnosticListener* h)
+    internal static unsafe void DestroyDiagnosticListener(TDiagnosticListener* h)
     {
         StopDiagnosticServer(h->server);
         NativeMemory.Free(h);
     }
 
-    internal static unsafe void fud(TSocketThreadPool* h)
+    internal static unsafe void FreeSocketThreadPool(TSocketThreadPool* h)
     {
         NativeMemory.Free(h);
     }
 
     // The RTP header: version, padding, extension and CSRC count, then marker and payload type
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool efi(TRTPDataHeader* h)
+    internal static unsafe bool HasRtpPadding(TRTPDataHeader* h)
     {
         return (GetRtpDataFrame(h)[0] & 0x20) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool efj(TRTPDataHeader* h)
+    internal static unsafe bool HasRtpExtension(TRTPDataHeader* h)
     {
         return (GetRtpDataFrame(h)[0] & 0x10) != 0;
     }
 
     // The size of the CSRC list
-    internal static unsafe uint eew(TRTPDataHeader* h)
+    internal static unsafe uint GetRtpCsrcSize(TRTPDataHeader* h)
     {
         return (uint)(GetRtpDataFrame(h)[0] & 0x0F) * 4u;
     }
 
     // The length of the header extension, in 32-bit words
-    internal static unsafe int efl(TRTPDataHeader* h)
+    internal static unsafe int GetRtpExtensionLength(TRTPDataHeader* h)
     {
-        byte* extension = GetRtpDataFrame(h) + 12 + eew(h);
+        byte* extension = GetRtpDataFrame(h) + 12 + GetRtpCsrcSize(h);
         return extension[2] << 8 | extension[3];
     }
 
-    internal static unsafe void efm(TRTPDataHeader* h, byte nPayloadType)
+    internal static unsafe void SetRtpPayloadType(TRTPDataHeader* h, byte nPayloadType)
     {
         byte* frame = GetRtpDataFrame(h);
         frame[1] = (byte)(frame[1] & 0x80 | nPayloadType & 0x7F);
     }
 
     // The data of the buffer, and its size (at 32) with or without the header
-    internal static unsafe byte* egc(TRTPDataBuffer* h)
+    internal static unsafe byte* GetRtpBufferData(TRTPDataBuffer* h)
     {
         return GetRtpDataFrame((TRTPDataHeader*)((byte*)h + 36));
     }
 
-    internal static unsafe int egd(TRTPDataBuffer* h, [MarshalAs(UnmanagedType.U1)] bool fWithHeader)
+    internal static unsafe int GetRtpBufferSize(TRTPDataBuffer* h, [MarshalAs(UnmanagedType.U1)] bool fWithHeader)
     {
         int size = *(int*)((byte*)h + 32);
         return fWithHeader ? size : size - (int)GetRtpTotalHeaderSize((TRTPDataHeader*)((byte*)h + 36));
     }
 
-    internal static unsafe void exb(uint dwExceptionCode, uint dwExceptionFlags)
-    {
-        AtlRaiseException(dwExceptionCode, dwExceptionFlags);
-    }
 
     internal static void AtlThrowImpl(int hr)
     {

@@ -40,44 +40,40 @@ internal partial class Module1
     }
 
     // The sentinel heads of the lists
-    internal static unsafe void dss(std.mi* h)
+    internal static unsafe void AllocateListHead(std.mi* h)
     {
         *(nint*)h = NewListHead(sizeof(nint));
     }
 
-    internal static unsafe void fli(std.axt* self)
+    internal static unsafe void AllocateListHead(std.axt* self)
     {
         *(nint*)self = NewListHead(sizeof(nint));
     }
 
-    internal static unsafe void feu(std.azy* self)
+    internal static unsafe void AllocateListHead(std.azy* self)
     {
         *(nint*)self = NewListHead(136);
     }
 
-    internal static unsafe void fev(std.azy* self)
+    internal static unsafe void TidyList(std.azy* self)
     {
         nint head = *(nint*)self;
         FreeListNodes(head);
         NativeMemory.Free((void*)head);
     }
 
-    internal static unsafe void elk(std.anj* self)
-    {
-        DestroyWideList(self);
-    }
 
-    internal static unsafe void dqz(std.xs* allocator, int head)
+    internal static unsafe void FreeNonHeadNodes(std.xs* allocator, int head)
     {
         FreeListNodes(head);
     }
 
-    internal static unsafe void ejm(std.aoh* allocator, std.aol* head)
+    internal static unsafe void FreeNonHeadNodes(std.aoh* allocator, std.aol* head)
     {
         FreeListNodes((nint)head);
     }
 
-    internal static unsafe void fjz(std.bne* allocator, std.bdk* head)
+    internal static unsafe void FreeNonHeadNodes(std.bne* allocator, std.bdk* head)
     {
         FreeListNodes((nint)head);
     }
@@ -109,7 +105,7 @@ internal partial class Module1
     }
 
     // The sentinel head of a tree: its own left, parent and right, black and nil
-    internal static unsafe std.bkd* fhy(std.bew* allocator)
+    internal static unsafe std.bkd* BuyTreeHeadNode(std.bew* allocator)
     {
         nint head = (nint)NativeMemory.AllocZeroed((nuint)(4 * sizeof(nint) + 28));
         *(nint*)head = head;
@@ -121,7 +117,7 @@ internal partial class Module1
     }
 
     // Erase the nodes of the tree under its head
-    internal static unsafe void dxh(std.xv* allocator, std.ok* head)
+    internal static unsafe void FreeNonHeadNodes(std.xv* allocator, std.ok* head)
     {
         EraseTree(*(nint*)((nint)head + sizeof(nint)));
     }
@@ -161,7 +157,7 @@ internal partial class Module1
     /// <summary>
     /// Assigns the other vector of certificate usages: its first, last and end pointers
     /// </summary>
-    internal static unsafe void fcz(std.axv* h, std.axv* _Right)
+    internal static unsafe void CopyAssignVector(std.axv* h, std.axv* _Right)
     {
         nint* vector = (nint*)h;
         nint* other = (nint*)_Right;
@@ -178,7 +174,7 @@ internal partial class Module1
     }
 
     // std::function: its implementation (at 36) is freed, unless it is stored in the function itself
-    private static unsafe void TidyFunction(void* function)
+    internal static unsafe void TidyFunction(void* function)
     {
         nint* impl = (nint*)((byte*)function + 36);
         if (*impl != 0)
@@ -191,25 +187,9 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void ean(std.als* self)
-    {
-        TidyFunction(self);
-    }
 
-    internal static unsafe void dzn(std.ali* h)
-    {
-        TidyFunction(h);
-    }
 
-    internal static unsafe void fel(std.ayz* self)
-    {
-        TidyFunction(self);
-    }
 
-    internal static unsafe void feq(std.aza* self)
-    {
-        TidyFunction(self);
-    }
 
     // The scalar deleting destructor of a facet: flag 1 frees it
     internal static unsafe void _Id_cnt(std.TimePutFacet* h, uint _Flags)

@@ -27,9 +27,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Frees what dyj allocated: a block of 4096 bytes or more was aligned by dyh, which keeps its allocation before it
+    /// Frees what AllocateBytes allocated: a block of 4096 bytes or more was aligned by AllocateAlignedBytes, which keeps its allocation before it
     /// </summary>
-    internal static unsafe void ebe(void* _Ptr, uint _Bytes)
+    internal static unsafe void DeallocateBytes(void* _Ptr, uint _Bytes)
     {
         if (_Bytes >= 4096u)
         {
@@ -38,18 +38,18 @@ internal partial class Module1
         delete(_Ptr, _Bytes);
     }
 
-    internal static unsafe void ebe(uint _Ptr, uint _Bytes)
+    internal static unsafe void DeallocateBytes(uint _Ptr, uint _Bytes)
     {
-        ebe((void*)_Ptr, _Bytes);
+        DeallocateBytes((void*)_Ptr, _Bytes);
     }
 
     // new[] and delete[]
-    internal static unsafe void* frn(uint _Size)
+    internal static unsafe void* malloc(uint _Size)
     {
         return NativeMemory.Alloc(_Size);
     }
 
-    internal static unsafe void fro(uint _Block)
+    internal static unsafe void free(uint _Block)
     {
         NativeMemory.Free((void*)_Block);
     }
@@ -60,7 +60,7 @@ internal partial class Module1
     }
 
     // operator delete
-    internal static unsafe void emq(void* _Block)
+    internal static unsafe void delete(void* _Block)
     {
         NativeMemory.Free(_Block);
     }
@@ -74,7 +74,7 @@ internal partial class Module1
     /// <summary>
     /// memcpy_s: a copy larger than the destination clears it and fails with ERANGE
     /// </summary>
-    internal static unsafe int dwa(void* _Dst, uint _DstSize, void* _Src, uint _Count)
+    internal static unsafe int memcpy_s(void* _Dst, uint _DstSize, void* _Src, uint _Count)
     {
         if (_Count > _DstSize)
         {
@@ -85,20 +85,20 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int dwa(void* _Dst, uint _DstSize, int _Src, uint _Count)
+    internal static unsafe int memcpy_s(void* _Dst, uint _DstSize, int _Src, uint _Count)
     {
-        return dwa(_Dst, _DstSize, (void*)_Src, _Count);
+        return memcpy_s(_Dst, _DstSize, (void*)_Src, _Count);
     }
 
     // std::_Xlength_error
-    internal static void dyu()
+    internal static void _Xlength_error()
     {
         throw new InvalidOperationException("The container would grow beyond its maximum size.");
     }
 
     internal static void _Xlen()
     {
-        dyu();
+        _Xlength_error();
     }
 
     internal static void _invalid_parameter_noinfo_noreturn()

@@ -42,12 +42,12 @@ internal partial class Module1
     {
         fixed (char* chars = text)
         {
-            dzd(h, chars, (uint)text.Length);
+            WideStringAssign(h, chars, (uint)text.Length);
         }
     }
 
     // assign(const wchar_t*, size_t)
-    internal static unsafe std.zh* dzd(std.zh* h, char* _Ptr, uint _Count)
+    internal static unsafe std.zh* WideStringAssign(std.zh* h, char* _Ptr, uint _Count)
     {
         char* text = WideStringResize(h, _Count);
         Buffer.MemoryCopy(_Ptr, text, _Count * 2u, _Count * 2u);
@@ -55,13 +55,13 @@ internal partial class Module1
     }
 
     // assign(const wchar_t*)
-    internal static unsafe std.zh* fms(std.zh* h, char* _Ptr)
+    internal static unsafe std.zh* WideStringAssign(std.zh* h, char* _Ptr)
     {
-        return dzd(h, _Ptr, dvc(_Ptr));
+        return WideStringAssign(h, _Ptr, WideStringLength(_Ptr));
     }
 
     // append(size_t, wchar_t)
-    internal static unsafe std.zh* dvp(std.zh* h, uint _Count, char _Ch)
+    internal static unsafe std.zh* WideStringAppend(std.zh* h, uint _Count, char _Ch)
     {
         uint size = *(uint*)((byte*)h + 16);
         char* text = WideStringResize(h, size + _Count);
@@ -70,7 +70,7 @@ internal partial class Module1
     }
 
     // append(const wstring&)
-    internal static unsafe std.zh* dvp(std.zh* h, std.zh* _Right)
+    internal static unsafe std.zh* WideStringAppend(std.zh* h, std.zh* _Right)
     {
         uint size = *(uint*)((byte*)h + 16);
         uint count = *(uint*)((byte*)_Right + 16);
@@ -80,7 +80,7 @@ internal partial class Module1
     }
 
     // move assignment: takes the other's text, which is left empty
-    internal static unsafe std.zh* fys(std.zh* h, std.zh* _Right)
+    internal static unsafe std.zh* WideStringMoveAssign(std.zh* h, std.zh* _Right)
     {
         if (h != _Right)
         {
@@ -99,7 +99,7 @@ internal partial class Module1
     /// <summary>
     /// Formats the text, each %s taking the next of the arguments
     /// </summary>
-    internal static unsafe std.zh* fmt(std.zh* h, char* _Format, char** _Arguments)
+    internal static unsafe std.zh* FormatWideString(std.zh* h, char* _Format, char** _Arguments)
     {
         int next = 0;
         AssignWideString(h, Regex.Replace(new string(_Format), "%l?s|%%", match => match.Value == "%%" ? "%" : new string(_Arguments[next++])));
@@ -107,26 +107,21 @@ internal partial class Module1
     }
 
     // compare(const wchar_t*)
-    internal static unsafe int dvb(TStringEx* h, char* _Ptr)
+    internal static unsafe int StringExCompare(TStringEx* h, char* _Ptr)
     {
         std.zh* text = (std.zh*)h;
         return Math.Sign(string.CompareOrdinal(new string(WideStringBuffer(text), 0, (int)*(uint*)((byte*)text + 16)), new string(_Ptr)));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dxt(TStringEx* h, char* _Ptr)
+    internal static unsafe bool StringExEquals(TStringEx* h, char* _Ptr)
     {
-        return dvb(h, _Ptr) == 0;
+        return StringExCompare(h, _Ptr) == 0;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool emo(char* _Str)
-    {
-        return IsNullOrEmpty(_Str);
-    }
 
     // Trims the character from the start of the string
-    internal static unsafe void fpy(TStringEx* strSource, char cTrim)
+    internal static unsafe void TrimLeft(TStringEx* strSource, char cTrim)
     {
         std.zh* h = (std.zh*)strSource;
         char* text = WideStringBuffer(h);
@@ -141,7 +136,7 @@ internal partial class Module1
     }
 
     // Trims the character from the end of the string
-    internal static unsafe void fpz(TStringEx* strSource, char cTrim)
+    internal static unsafe void TrimRight(TStringEx* strSource, char cTrim)
     {
         std.zh* h = (std.zh*)strSource;
         char* text = WideStringBuffer(h);
@@ -154,21 +149,21 @@ internal partial class Module1
     }
 
     // The parts that start a console line, each kept in a string of the console: the time, the thread, the console's prefix
-    internal static unsafe std.zh* fxc(TConsole* self)
+    internal static unsafe std.zh* GetConsoleTime(TConsole* self)
     {
         std.zh* time = (std.zh*)((byte*)self + 56);
         AssignWideString(time, DateTime.Now.ToString("HH:mm:ss.fff "));
         return time;
     }
 
-    internal static unsafe std.zh* fxd(TConsole* self)
+    internal static unsafe std.zh* GetConsoleThread(TConsole* self)
     {
         std.zh* thread = (std.zh*)((byte*)self + 80);
         AssignWideString(thread, string.Format("[{0}] ", Environment.CurrentManagedThreadId));
         return thread;
     }
 
-    internal static unsafe std.zh* fxe(TConsole* self)
+    internal static unsafe std.zh* GetConsolePrefix(TConsole* self)
     {
         return (std.zh*)((byte*)self + 104);
     }
