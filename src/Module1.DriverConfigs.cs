@@ -20,7 +20,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool WideStringIsLarge(std.akr* self)
 	{
-		return ((uint)(*(int*)((nint)self + 20)) >= 8) ? true : false;
+		return (uint)(*(int*)((nint)self + 20)) >= 8;
 	}
 
 	internal unsafe static std.ajo* GetWideAllocatorFromValue(std.akq* self)
@@ -82,7 +82,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FunctionIsEmpty(std.als* self)
 	{
-		return (*(int*)((nint)self + 36) == 0) ? true : false;
+		return *(int*)((nint)self + 36) == 0;
 	}
 
 	internal unsafe static std.alt* FunctionGetImpl(std.als* self)
@@ -93,7 +93,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool FunctionIsLocal(std.als* self)
 	{
-		return (*(int*)((nint)self + 36) == (nint)self) ? true : false;
+		return *(int*)((nint)self + 36) == (nint)self;
 	}
 
 	internal unsafe static void FunctionSetImpl(std.als* self, std.alt* _Ptr)
@@ -149,7 +149,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool NarrowStringIsLarge(std.aly* self)
 	{
-		return ((uint)(*(int*)((nint)self + 20)) >= 16) ? true : false;
+		return (uint)(*(int*)((nint)self + 20)) >= 16;
 	}
 
 	internal unsafe static std.ama* GetNarrowAllocatorFromPair(std.alz* self)
@@ -305,7 +305,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsMotionDetectionSupported(TMotionDetectionCaps* self)
 	{
-		return ((*(byte*)((nint)self + 12) & 1) != 0) ? true : false;
+		return (*(byte*)((nint)self + 12) & 1) != 0;
 	}
 
 	internal unsafe static uint GetMotionMaxWindowCount(TMotionDetectionCaps* self)
@@ -496,7 +496,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool IsTimedAction(TCustomEventActionCommand* self)
 	{
-		return (*(byte*)((nint)self + 52) != 0) ? true : false;
+		return *(byte*)((nint)self + 52) != 0;
 	}
 
 	internal unsafe static uint GetCustomEventOutputIndex(TCustomEventActionCommand* self)
@@ -522,7 +522,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ConfigListConstIteratorNotEqual(std.amy* self, std.amy* _Right)
 	{
-		return (*(int*)self != *(int*)_Right) ? true : false;
+		return *(int*)self != *(int*)_Right;
 	}
 
 	internal unsafe static _GUID* GuidListIteratorValue(std.amz* self)
@@ -567,7 +567,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool AddressPoolPtrEquals(ATL.anm* self, IGxAddressPool* pT)
 	{
-		return (*(int*)self == (nint)pT) ? true : false;
+		return *(int*)self == (nint)pT;
 	}
 
 	internal unsafe static ATL.ann* GetAddressPoolPtr(ATL.anm* self)
@@ -578,7 +578,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool GuidListConstIteratorNotEqual(std.kj* self, std.kj* _Right)
 	{
-		return (*(int*)self != *(int*)_Right) ? true : false;
+		return *(int*)self != *(int*)_Right;
 	}
 
 	internal unsafe static _GUID* GuidListConstIteratorValue(std.kj* self)
@@ -589,7 +589,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ListIsEmpty(std.lr* self)
 	{
-		return (*(int*)((nint)self + 4) == 0) ? true : false;
+		return *(int*)((nint)self + 4) == 0;
 	}
 
 	internal unsafe static std.dw* GetListBegin(std.anq* self, std.dw* result)
@@ -651,7 +651,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ConfigListConstIteratorEqual(std.amy* self, std.amy* _Right)
 	{
-		return (*(int*)self == *(int*)_Right) ? true : false;
+		return *(int*)self == *(int*)_Right;
 	}
 
 	internal unsafe static TEntityConfig** ConfigListConstIteratorValue(std.amy* self)
@@ -708,7 +708,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool GuidListConstIteratorEqual(std.kj* self, std.kj* _Right)
 	{
-		return (*(int*)self == *(int*)_Right) ? true : false;
+		return *(int*)self == *(int*)_Right;
 	}
 
 	internal unsafe static std.amh* InitWideListIterator(std.amh* self, std.aol* _Pnode, std.aom* _Plist)
@@ -802,7 +802,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool WideListUncheckedConstIteratorNotEqual(std.aml* self, std.aml* _Right)
 	{
-		return (*(int*)self != *(int*)_Right) ? true : false;
+		return *(int*)self != *(int*)_Right;
 	}
 
 	internal unsafe static ushort* WideListUncheckedConstIteratorValue(std.aml* self)
@@ -855,7 +855,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool WideListUncheckedConstIteratorEqual(std.aml* self, std.aml* _Right)
 	{
-		return (*(int*)self == *(int*)_Right) ? true : false;
+		return *(int*)self == *(int*)_Right;
 	}
 
 	internal unsafe static std.apf* MakeWideListConstIterator(std.anj* self, std.apf* result, std.aol* _Where)
@@ -948,13 +948,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool WideListIteratorNotEqual(std.amh* self, std.amh* _Right)
 	{
-		return (*(int*)self != *(int*)_Right) ? true : false;
+		return *(int*)self != *(int*)_Right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool WideListIteratorEqual(std.amh* self, std.amh* _Right)
 	{
-		return (*(int*)self == *(int*)_Right) ? true : false;
+		return *(int*)self == *(int*)_Right;
 	}
 
 	internal unsafe static ushort* WideListIteratorValue(std.amh* self)

@@ -36,8 +36,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsNullOrEmpty(char* pStr)
     {
-        var tmp0 = ((int)((((pStr != null)) && (*((ushort*)pStr) != 0)) ? 0u : 1u)) != 0;
-        return tmp0;
+        return pStr == null || *(ushort*)pStr == 0;
     }
     
     internal static unsafe global::std.AttachEntityIterator* GetBegin(global::std.AttachEntityVectorVal* h, global::std.AttachEntityIterator* n)
@@ -108,13 +107,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorEquals(global::std.NetworkConfigIterator* h, global::std.NetworkConfigIterator* _Right)
     {
-        return (byte)((*(int*)h == *(int*)_Right ? 1 : 0)) != 0;
+        return *(int*)h == *(int*)_Right;
     }
     
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IteratorNotEquals(global::std.NetworkConfigIterator* h, global::std.NetworkConfigIterator* _Right)
     {
-        return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)h != *(int*)_Right;
     }
     
     internal static unsafe global::std.NetworkConfigUncheckedIterator* InitUncheckedIterator(global::std.NetworkConfigUncheckedIterator* h, global::std.NetworkConfigNode* _Pnode, global::std.NetworkConfigContainer* _Plist)
@@ -275,13 +274,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AttachIteratorEquals(global::std.AttachEntityIterator* h, global::std.AttachEntityIterator* _Right)
     {
-        return (byte)((*(int*)h == *(int*)_Right ? 1 : 0)) != 0;
+        return *(int*)h == *(int*)_Right;
     }
     
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool AttachIteratorNotEquals(global::std.AttachEntityIterator* h, global::std.AttachEntityIterator* _Right)
     {
-        return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)h != *(int*)_Right;
     }
     
     internal static unsafe global::std.AttachEntityIterator* IncrementAttachIterator(global::std.AttachEntityIterator* h)
@@ -518,8 +517,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsTimeZoneSet(TTimeZone* h)
     {
-        var tmp0 = ((int)((((*(long*)((byte*)h + 8u)) != -1L)) ? 1u : 0u)) != 0;
-        return tmp0;
+        return *(long*)((byte*)h + 8u) != -1L;
     }
     
     internal static unsafe TTimeZone* GetTimeZone(TTimeZoneConfig* h)
@@ -753,7 +751,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool MotionIteratorNotEquals(global::std.MotionConfigIterator* h, global::std.MotionConfigIterator* _Right)
     {
-        return ((byte)(((byte)((((byte)((((*((int*)h) == *((int*)_Right) ? 1 : 0)) != 0) ? 1u : 0u)) == 0) ? 1u : 0u))) != 0);
+        return *(int*)h != *(int*)_Right;
     }
     
     internal static unsafe TMotionDetectionConfig** GetMotionConfig(global::std.MotionConfigIterator* h)
@@ -782,7 +780,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool MotionIteratorEquals(global::std.MotionConfigIterator* h, global::std.MotionConfigIterator* _Right)
     {
-        return (byte)((*(int*)h == *(int*)_Right ? 1 : 0)) != 0;
+        return *(int*)h == *(int*)_Right;
     }
     
     internal static unsafe global::std.MotionConfigUncheckedIterator* InitMotionUncheckedIterator(global::std.MotionConfigUncheckedIterator* h, global::std.MotionConfigNode* _Pnode, global::std.MotionConfigContainer* _Plist)
@@ -852,16 +850,16 @@ internal partial class Module1
     
     internal static int HRESULT_FROM_WIN32(uint x)
     {
-        uint tmp0;
+        uint hr;
         if ((int)x <= 0)
         {
-            tmp0 = x;
+            hr = x;
         }
         else
         {
-            tmp0 = x & 65535u | 2147942400u;
+            hr = x & 65535u | 2147942400u;
         }
-        return (int)tmp0;
+        return (int)hr;
     }
     
     internal static unsafe void AtlRaiseException(uint dwExceptionCode, uint dwExceptionFlags)
@@ -881,22 +879,22 @@ internal partial class Module1
     
     internal static unsafe int InitializeSectionNoSpinCount(global::ATL.CComCriticalSection* h)
     {
-        uint tmp2;
-        var tmp0 = 0;
+        uint errorHr;
+        int hr = 0;
         if (InitializeCriticalSectionEx((global::_RTL_CRITICAL_SECTION*)h, 0u, 0u) == 0)
         {
-            uint tmp1 = GetLastError();
-            if ((int)tmp1 <= 0)
+            uint error = GetLastError();
+            if ((int)error <= 0)
             {
-                tmp2 = tmp1;
+                errorHr = error;
             }
             else
             {
-                tmp2 = tmp1 & 65535u | 2147942400u;
+                errorHr = error & 65535u | 2147942400u;
             }
-            tmp0 = (int)tmp2;
+            hr = (int)errorHr;
         }
-        return tmp0;
+        return hr;
     }
     
     internal static unsafe int Delete(global::ATL.CComCriticalSection* h)
@@ -916,7 +914,7 @@ internal partial class Module1
         char* bstrSrc = Copy(src);
         Release(h);
         *(int*)h = (int)bstrSrc;
-        if ((byte)(*(int*)src == 0 ? 1 : 0) == 0 && (byte)(bstrSrc == null ? 1 : 0) != 0)
+        if (*(int*)src != 0 && bstrSrc == null)
         {
             AtlThrowImpl(-2147024882);
         }
@@ -926,15 +924,13 @@ internal partial class Module1
     internal static unsafe char* Copy(global::ATL.CComBSTR* h)
     {
         uint len = (uint)((*((int*)h)));
-        var tmp1 = len == 0u ? null : (len != 0u ? SysAllocStringByteLen(*(int*)h, SysStringByteLen(len)) : SysAllocStringByteLen(0, 0u));
-        return tmp1;
+        return len == 0u ? null : (len != 0u ? SysAllocStringByteLen(*(int*)h, SysStringByteLen(len)) : SysAllocStringByteLen(0, 0u));
     }
     
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsEmpty(global::ATL.CComBSTR* h)
     {
-        var tmp1 = (byte)(*(int*)h == 0 ? 1 : 0) != 0;
-        return tmp1;
+        return *(int*)h == 0;
     }
     
     internal static unsafe void Release(global::ATL.CComBSTR* h)
@@ -974,13 +970,13 @@ internal partial class Module1
     [SpecialName]
     internal static unsafe global::ATL.CHandle* __op_Assign(global::ATL.CHandle* pThis, global::ATL.CHandle* h)
     {
-        void* tmp0 = (void*)*(int*)h;
+        void* handle = (void*)*(int*)h;
         *(int*)h = 0;
         if (*(int*)pThis != 0)
         {
             CloseHandle((void*)*(int*)pThis);
         }
-        *(int*)pThis = (int)tmp0;
+        *(int*)pThis = (int)handle;
         return pThis;
     }
     
@@ -991,9 +987,9 @@ internal partial class Module1
     
     internal static unsafe void* Detach(global::ATL.CHandle* h)
     {
-        void* tmp0 = (void*)*(int*)h;
+        void* handle = (void*)*(int*)h;
         *(int*)h = 0;
-        return tmp0;
+        return handle;
     }
     
     internal static unsafe global::ATL.CAtlReleaseManagedClassFactories* GetReleaseManagedClassFactories(global::ATL.CAtlReleaseManagedClassFactories* h)
@@ -1012,7 +1008,7 @@ internal partial class Module1
         global::ATL.CAtlTransactionManager* transactionManager;
         uint holderUsageCount = (uint)((*((int*)((byte*)key + 4u))));
         transactionManager = (global::ATL.CAtlTransactionManager*)*(int*)((byte*)key + 8u);
-        global::HKEY__* tmp0 = (global::HKEY__*)*(int*)key;
+        global::HKEY__* hKey = (global::HKEY__*)*(int*)key;
         *(int*)key = 0;
         *(int*)((byte*)key + 4u) = 0;
         *(int*)((byte*)key + 8u) = 0;
@@ -1020,7 +1016,7 @@ internal partial class Module1
         {
             RegCloseKey((global::HKEY__*)*(int*)h);
         }
-        *(int*)h = (int)tmp0;
+        *(int*)h = (int)hKey;
         *(int*)((byte*)h + 4u) = (int)holderUsageCount;
         *(int*)((byte*)h + 8u) = (int)transactionManager;
         return h;
@@ -1028,11 +1024,11 @@ internal partial class Module1
     
     internal static unsafe global::HKEY__* Detach(global::ATL.CRegKey* h)
     {
-        global::HKEY__* tmp0 = (global::HKEY__*)*(int*)h;
+        global::HKEY__* hKey = (global::HKEY__*)*(int*)h;
         *(int*)h = 0;
         *(int*)((byte*)h + 4u) = 0;
         *(int*)((byte*)h + 8u) = 0;
-        return tmp0;
+        return hKey;
     }
     
     internal static unsafe void Attach(global::ATL.CRegKey* h, global::HKEY__* hKey)

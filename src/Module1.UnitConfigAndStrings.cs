@@ -36,12 +36,12 @@ internal partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool GuidListIteratorNotEqual(std.jl* h, std.jl* _Right) {
-        return (byte)((byte)(*(int*)h == *(int*)_Right ? 1 : 0) == 0 ? 1 : 0) != 0;
+        return *(int*)h != *(int*)_Right;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool GuidListIteratorEqual(std.jl* h, std.jl* _Right) {
-        return (byte)(*(int*)h == *(int*)_Right ? 1 : 0) != 0;
+        return *(int*)h == *(int*)_Right;
     }
 
     internal static unsafe _GUID* GuidListIteratorValue(std.jl* h) {
@@ -274,7 +274,7 @@ internal partial class Module1 {
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool EitherIsEmpty(TStringEx* strSource, char* szCompare) {
         int h = 1;
-        if ((byte)(*(int*)((nint)strSource + 16) == 0 ? 1 : 0) == 0) {
+        if (*(int*)((nint)strSource + 16) != 0) {
             int n;
             if (szCompare != null && *(ushort*)szCompare != 0) {
                 n = 0;
@@ -359,12 +359,12 @@ internal partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool WideStringIsEmpty(std.zh* h) {
-        return (byte)(*(int*)((nint)h + 16) == 0 ? 1 : 0) != 0;
+        return *(int*)((nint)h + 16) == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool StringExIsEmpty(TStringEx* h) {
-        return (byte)(*(int*)((nint)h + 16) == 0 ? 1 : 0) != 0;
+        return *(int*)((nint)h + 16) == 0;
     }
 
     internal static unsafe void WideStringSetSize(std.zh* h, uint _Newsize) {
@@ -549,7 +549,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void StringExAppend(TStringEx* rDst, TStringEx* rSrc) {
-        if ((byte)(*(int*)((nint)rSrc + 16) == 0 ? 1 : 0) == 0) {
+        if (*(int*)((nint)rSrc + 16) != 0) {
             char* h;
             uint n = StringExLength(rSrc);
             h = (char*)rSrc;
@@ -573,7 +573,7 @@ internal partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool XmlConfigDataTryGetValue(TXmlConfigData* h, uint* rdwData) {
-        bool n = (byte)(2 == *(int*)((nint)h + 16) ? 1 : 0) != 0;
+        bool n = 2 == *(int*)((nint)h + 16);
         if (n) {
             *(int*)rdwData = *(int*)((nint)h + 8);
         }
@@ -582,7 +582,7 @@ internal partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool XmlConfigDataTryGetValue(TXmlConfigData* h, double* rdData) {
-        bool n = (byte)(6 == *(int*)((nint)h + 16) ? 1 : 0) != 0;
+        bool n = 6 == *(int*)((nint)h + 16);
         if (n) {
             *rdData = *(double*)((nint)h + 8);
         }
@@ -627,7 +627,7 @@ internal partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool XmlConfigDataTryGetValue(TXmlConfigData* h, int* rnData) {
-        bool n = (byte)(1 == *(int*)((nint)h + 16) ? 1 : 0) != 0;
+        bool n = 1 == *(int*)((nint)h + 16);
         if (n) {
             *rnData = *(int*)((nint)h + 8);
         }
@@ -668,7 +668,7 @@ internal partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool XmlConfigDataTryGetValue(TXmlConfigData* h, bool* rfData) {
-        bool n = (byte)(4 == *(int*)((nint)h + 16) ? 1 : 0) != 0;
+        bool n = 4 == *(int*)((nint)h + 16);
         if (n) {
             *(byte*)rfData = *(byte*)((nint)h + 8);
         }
@@ -959,7 +959,7 @@ internal partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool FunctionIsEmpty(std.ali* h) {
-        return (byte)(*(int*)((nint)h + 36) == 0 ? 1 : 0) != 0;
+        return *(int*)((nint)h + 36) == 0;
     }
 
     internal static unsafe std.alj* FunctionGetImpl(std.ali* h) {
@@ -968,7 +968,7 @@ internal partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool FunctionIsLocal(std.ali* h) {
-        return (byte)(*(int*)((nint)h + 36) == (nint)h ? 1 : 0) != 0;
+        return *(int*)((nint)h + 36) == (nint)h;
     }
 
     internal static unsafe void FunctionSetImpl(std.ali* h, std.alj* _Ptr) {

@@ -503,7 +503,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HardVideoEncoderConfigDeviceValueIsZero(THardVideoEncoderConfig* obj)
     {
-        return ((byte)(((VideoDeviceConfigGetDataFormatCount((TVideoDeviceConfig*)((nint)obj + 936))) == 0 ? (byte)1 : (byte)0)) != 0);
+        return VideoDeviceConfigGetDataFormatCount((TVideoDeviceConfig*)((nint)obj + 936)) == 0;
     }
 
     internal static unsafe void BitRateDestroy(TBitRate* obj)
@@ -528,7 +528,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool EncoderCommandConstIteratorNotEquals(std.hq* obj, std.hq* _Right)
     {
-        return ((byte)(((byte)(((*(int*)obj) == (*(int*)_Right)) ? (byte)1 : (byte)0)) == 0 ? (byte)1 : (byte)0) != 0);
+        return *(int*)obj != *(int*)_Right;
     }
 
     internal static unsafe TVideoStreamDynamicConfig** DynamicConfigIteratorGetValue(std.kd* obj)
@@ -544,7 +544,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool DynamicConfigConstIteratorNotEquals(std.hy* obj, std.hy* _Right)
     {
-        return ((byte)(((byte)(((*(int*)obj) == (*(int*)_Right)) ? (byte)1 : (byte)0)) == 0 ? (byte)1 : (byte)0) != 0);
+        return *(int*)obj != *(int*)_Right;
     }
 
     internal static unsafe TVideoStreamDynamicConfig** DynamicConfigConstIteratorGetValue(std.hy* obj)
@@ -561,7 +561,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool StaticConfigConstIteratorNotEquals(std.hx* obj, std.hx* _Right)
     {
-        return ((byte)(((byte)(((*(int*)obj) == (*(int*)_Right)) ? (byte)1 : (byte)0)) == 0 ? (byte)1 : (byte)0) != 0);
+        return *(int*)obj != *(int*)_Right;
     }
 
     internal static unsafe TVideoStreamStaticConfig** StaticConfigConstIteratorGetValue(std.hx* obj)
