@@ -3,5 +3,5 @@ using System.Runtime.InteropServices;
 namespace ExtensionWrapper
 {
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    public unsafe delegate void EntityConfigCallback(void* A_0);
+    public unsafe delegate void EntityConfigCallback(void* entityConfig);
 }

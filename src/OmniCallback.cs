@@ -3,18 +3,18 @@ using System.Runtime.InteropServices;
 namespace ExtensionWrapper
 {
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    public unsafe delegate void OmniCommandCallback(void* A_0);
+    public unsafe delegate void OmniCommandCallback(void* command);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    public unsafe delegate void OmniEventCallback(void* A_0);
+    public unsafe delegate void OmniEventCallback(void* omniEvent);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    public unsafe delegate void OmniStatusCallback(void* A_0);
+    public unsafe delegate void OmniStatusCallback(void* status);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    public unsafe delegate void RegisterEntityCallback(void* A_0);
+    public unsafe delegate void RegisterEntityCallback(void* entityConfig);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    public unsafe delegate void UnregisterEntityCallback(void* A_0);
+    public unsafe delegate void UnregisterEntityCallback(void* entityConfig);
 
 }

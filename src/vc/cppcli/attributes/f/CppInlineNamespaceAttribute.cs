@@ -19,7 +19,7 @@ namespace vc.cppcli.attributes.f
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
     internal class CppInlineNamespaceAttribute : Attribute
     {
-        public CppInlineNamespaceAttribute(string A_0)
+        public CppInlineNamespaceAttribute(string inlineNamespace)
         {
         }
     }

@@ -5,7 +5,7 @@ namespace vc.cppcli.attributes.r
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
     internal class CppInlineNamespaceAttribute : Attribute
     {
-        public CppInlineNamespaceAttribute(string s)
+        public CppInlineNamespaceAttribute(string inlineNamespace)
         {
         }
     }
